@@ -1,0 +1,114 @@
+using System;
+
+namespace ZalleVia.Xls.File
+{
+	/// <summary>
+	///	Label SST methods for a cell 
+	/// </summary>
+	public class BiffLabelSST : BiffCell
+	{
+		private bool _disposed = false;
+		private XlsSstEntry _SSTEntry;
+		
+		/// <summary>
+		///	GetSSTEntry returns the wrapper entry for the SST.
+		/// </summary>
+		/// <param name="Section"></param>
+		/// <param name="ID"></param>
+		/// <param name="DataSize"></param>
+		/// <param name="Data"></param>
+		public BiffLabelSST( XlsSection Section, ushort ID, ushort DataSize, byte[] Data ) : base( Section, ID, DataSize, Data )
+		{
+			// The constructor takes one reference on the shared string. Dispose and SetAsString
+			// each release one.
+			int Index = SSTIndex;
+			_SSTEntry = SSTList[Index];
+			_SSTEntry.IncRef();
+			// The entry clears _SSTEntry through this handler when it is destroyed, so later reads
+			// of the string fail.
+			_SSTEntry.Destroy = DestroySSTEntry;
+		}
+
+		protected override void Dispose( bool Disposing )
+		{
+			if ( !this._disposed ) 
+			{
+				try 
+				{
+					// release all managed resources
+					if ( Disposing && _SSTEntry != null )
+						_SSTEntry.DecRef();
+					this._disposed = true;
+				}
+				finally 
+				{
+					// release all unmanaged object handles used by this instance
+					base.Dispose( Disposing );
+				}
+			}
+		}
+		
+		/// <summary>
+		///	DestroySSTEntry implements de SstEntry destructor 
+		/// </summary>
+		/// <param name="Sender"></param>
+		/// <param name="e"></param>
+		private void DestroySSTEntry( object Sender, EventArgs e )
+		{
+			_SSTEntry = null;
+		}
+
+		/// <summary>
+		///	LabelSST are always string values 
+		/// </summary>
+		/// <returns></returns>
+		protected override BiffCellType GetCellType()
+		{
+			return BiffCellType.bctString;
+		}
+		
+		/// <summary>
+		///	As string 
+		/// </summary>
+		/// <returns></returns>
+		protected override string GetAsString()
+		{
+			return _SSTEntry.Value.Value;
+		}
+		
+		/// <summary>
+		///	As string 
+		/// </summary>
+		/// <param name="Value"></param>
+		protected override void SetAsString( string Value )
+		{
+			// The old entry is released only after the new one is taken, so rewriting the same
+			// text does not drop its count to zero first.
+			XlsSstEntry oldSSTEntry = _SSTEntry;
+			
+			_SSTEntry = SSTList[ SSTList.AddString( Value ) ];
+
+			if ( oldSSTEntry != null )
+				oldSSTEntry.DecRef();
+		}
+		
+		/// <summary>
+		///	As object 
+		/// </summary>
+		/// <returns></returns>
+		protected override object GetAsObject()
+		{
+			return GetAsString();
+		}
+		
+		/// <summary>
+		///	As object 
+		/// </summary>
+		/// <param name="Value"></param>
+		protected override void SetAsObject( object Value )
+		{
+			// Non-string values make the cast throw.
+			SetAsString( (string)Value ); 
+		}
+    }
+}

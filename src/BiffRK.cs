@@ -1,0 +1,110 @@
+/*
+ * Reads a numeric cell as either a number or a date, chosen by its format index, and routes every
+ * typed getter and setter through the base float accessors.
+ */
+using System;
+
+using ZalleVia.Xls.Common;
+using ZalleVia.Xls.Utils;
+
+namespace ZalleVia.Xls.File
+{
+	/// <summary>
+	/// Summary description for BiffRK.
+	/// </summary>
+	public class BiffRK: BiffCell
+	{
+		public BiffRK(XlsSection Section, ushort ID, ushort DataSize, byte[] Data):
+			base(Section, ID, DataSize, Data)
+		{
+		}
+
+		/// <summary>
+		/// Indexes within the built-in format table count as dates only for 14 to 22. Higher
+		/// indexes are shifted into the workbook's format list, where the table's upper bound plus
+		/// 1 maps to entry 0. Such a format counts as a date if its text contains a lowercase y, m,
+		/// d, h or s; indexes past the list's end give false.
+		/// </summary>
+		private bool GetIsDateTime()
+		{
+			string Format = string.Empty;
+			int FormatIndex = this.FormatIndex;
+
+			if (FormatIndex <= XlsCommon.InternalNumberFormats.GetUpperBound(0))
+				return
+					FormatIndex == 14 ||
+					FormatIndex == 15 ||
+					FormatIndex == 16 ||
+					FormatIndex == 17 ||
+					FormatIndex == 18 ||
+					FormatIndex == 19 ||
+					FormatIndex == 20 ||
+					FormatIndex == 21 || 
+					FormatIndex == 22;
+			else
+			{
+				FormatIndex -= XlsCommon.InternalNumberFormats.GetUpperBound(0);
+				if ((FormatIndex > 0) && (FormatIndex <= FormatList.Count))
+				{
+					Format = FormatList.GetFormat(FormatIndex - 1);
+
+					return Format.IndexOf('y') > -1 ||
+						Format.IndexOf('m') > -1 ||
+						Format.IndexOf('d') > -1 ||
+						Format.IndexOf('h') > -1 ||
+						Format.IndexOf('s') > -1;
+				}
+				else
+					return false;
+			}
+		}
+
+		protected override BiffCellType GetCellType()
+		{
+			if (GetIsDateTime()) return BiffCellType.bctDateTime;
+
+			else return BiffCellType.bctNumeric;
+		}
+
+		#region As... Getters/Setters
+
+		protected override object GetAsObject()
+		{
+			return GetAsFloat();
+		}
+
+		protected override void SetAsObject(object Value)
+		{
+			// The boxed value must be a double; any other boxed type throws InvalidCastException.
+			SetAsFloat((double)Value);
+		}
+
+		protected override string GetAsString()
+		{
+			return GetAsFloat().ToString();
+		}
+
+		protected override void SetAsString(string Value)
+		{
+			double TempValue = Double.Parse(Value);
+			SetAsFloat(TempValue);
+		}
+
+		/// <summary>
+		/// The float is taken as a tick count and truncated, which matches SetAsDateTime storing
+		/// Value.Ticks.
+		/// </summary>
+		protected override DateTime GetAsDateTime()
+		{
+			return new DateTime((long)GetAsFloat());
+		}
+
+		protected override void SetAsDateTime(DateTime Value)
+		{
+			TimeSpan TempSpan = Value - DateTime.MinValue;
+			SetAsFloat(TempSpan.Ticks);
+		}
+		
+		#endregion As... Getters/Setters
+	}
+}

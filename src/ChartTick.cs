@@ -1,0 +1,18 @@
+/*
+ * ChartTick record kept as raw bytes, with no parsing beyond the BiffRecord base.
+ */
+using ZalleVia.Xls.IO;
+using ZalleVia.Xls.Utils;
+
+namespace ZalleVia.Xls.File
+{
+	public class ChartTick : BiffRecord
+	{
+		#region Constructors.Public
+
+		public ChartTick(XlsSection Section, ushort ID, ushort DataSize, byte[] Data) : base(Section, ID, DataSize, Data)
+		{ }
+
+		#endregion
+	}
+}
