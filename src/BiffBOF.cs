@@ -5,6 +5,7 @@
 using System;
 using System.Text;
 using System.Runtime.InteropServices;
+using ZalleVia.Xls.Common;
 using ZalleVia.Xls.Utils;
 using ZalleVia.QExport.Localization;
 
@@ -39,6 +40,11 @@ namespace ZalleVia.Xls.File
 				if (Version != 0x600)
 					throw new Exception(LngRes.GetResourceManager().GetString("sInvalidVersion"));
 			}
+		}
+
+		public XlsBIFF DataType
+		{
+			get { return (XlsBIFF)XlsUtils.GetUInt16(Data, 2); }
 		}
 	}
 }

@@ -5,8 +5,19 @@ namespace ZalleVia.Xls.IO
 {
     public abstract class XlsStream : Stream
     {
+        // The workbook stream's bytes, held in memory while a file is read or written
+        protected MemoryStream _data = new MemoryStream();
         // Stream impl
-        public override long Seek(long offset, SeekOrigin origin) { return 0; }
+        public override long Seek(long offset, SeekOrigin origin) { return _data.Seek(offset, origin); }
+        public override bool CanRead => true;
+        public override bool CanSeek => true;
+        public override bool CanWrite => true;
+        public override long Length => _data.Length;
+        public override long Position { get => _data.Position; set => _data.Position = value; }
+        public override void Flush() { }
+        public override void SetLength(long value) { _data.SetLength(value); }
+        public override int Read(byte[] buffer, int offset, int count) { return _data.Read(buffer, offset, count); }
+        public override void Write(byte[] buffer, int offset, int count) { _data.Write(buffer, offset, count); }
         // Definition
         public abstract int Read(byte[] Buffer, int Count);
         public abstract int Write(byte[] Buffer, int Count);

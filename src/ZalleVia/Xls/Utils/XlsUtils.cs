@@ -17,12 +17,6 @@ namespace ZalleVia.Xls.Utils
     public abstract class XlsUtils
     {
         /// <summary>
-        /// Declares the Win32 memory copy used by ReadMem; it moves bytes without any bounds check,
-        /// so every caller must check sizes first.
-        /// </summary>
-        [DllImport("kernel32", EntryPoint = "CopyMemory")]
-    public static extern void CopyMemory(IntPtr Destination, IntPtr Source, Int32 Length);
-        /// <summary>
         /// Возвращает 16-битное целое без знака из массива байт по указанному смещению
         /// </summary> 
         /// <param name="Data">Массив байт, содержащий данные</param>
@@ -158,16 +152,13 @@ namespace ZalleVia.Xls.Utils
             {
                 if (ResPtr != null)
                 {
-                    // Position plus Size must lie inside Data before the unchecked native copy is
+                    // Position plus Size must lie inside Data before the copy is
                     // done.
                     if ((Record.Data == null) || (Position > Record.Data.Length - Size))
                     {
                         throw new Exception(LngRes.GetResourceManager().GetString("sErrorReadingRecord"));
                     }
-                    fixed (byte* pData = Record.Data)
-                    {
-                        CopyMemory((IntPtr)ResPtr, (IntPtr)(pData + Position), Size);
-                    }
+                    Marshal.Copy(Record.Data, Position, (IntPtr)ResPtr, Size);
                 }
                 // Position moves even when nothing is copied, which lets callers skip fields.
                 Position += Size;
