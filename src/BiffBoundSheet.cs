@@ -1,6 +1,7 @@
 using System;
 using System.Text;
 using ZalleVia.Xls.Common;
+using ZalleVia.Xls.Utils;
 
 namespace ZalleVia.Xls.File
 {
@@ -12,6 +13,25 @@ namespace ZalleVia.Xls.File
 		public BiffBoundSheet(XlsSection Section, UInt16 ID, UInt16 DataSize, Byte[] Data)
 			: base(Section, ID, DataSize, Data)
 		{
+		}
+
+		public Int32 BOFPos
+		{
+			get { return XlsUtils.GetInteger(Data, 0); }
+			set { XlsUtils.SetInteger(Data, 0, value); }
+		}
+
+		private Byte NameLen
+		{
+			get { return Data[6]; }
+		}
+
+		/// <summary>
+		/// Byte 7 is 1 for UTF-16 text and 0 for one byte per character.
+		/// </summary>
+		private Boolean IsWide
+		{
+			get { return Data[7] != 0; }
 		}
 
 		/// <summary>
@@ -28,9 +48,9 @@ namespace ZalleVia.Xls.File
 				}
 				else
 				{
-					Byte[] SheetName = new Byte[SheetLength * 2];
+					Byte[] SheetName = new Byte[SheetLength * (IsWide ? 2 : 1)];
                     Array.Copy(Data, (Int32)sizeof(BIFF_BOUNDSHEET), SheetName, 0, SheetName.Length);
-					return Encoding.Unicode.GetString(SheetName);
+					return IsWide ? Encoding.Unicode.GetString(SheetName) : XlsUtils.StringToWideStringNoCodePage(SheetName);
 				}
 			}
 
@@ -38,19 +58,19 @@ namespace ZalleVia.Xls.File
             // e.g. NameLen 3 stores "Data" as "Dat".
             set
             {
-                Int32 SheetLength = NameLen;
+                Int32 SheetLength = NameLen * (IsWide ? 2 : 1);
                 if (SheetLength > 0)
                 {
-                    Byte[] SheetName = Encoding.Unicode.GetBytes(value);
-                    if (SheetName.Length < SheetLength * 2)
+                    Byte[] SheetName = IsWide ? Encoding.Unicode.GetBytes(value) : XlsUtils.WideStringToStringNoCodePage(value);
+                    if (SheetName.Length < SheetLength)
                     {
-                        Byte[] NewName = new Byte[SheetLength * 2];
+                        Byte[] NewName = new Byte[SheetLength];
                         Array.Copy(SheetName, NewName, SheetName.Length);
                         Array.Copy(NewName, 0, Data, (Int32)sizeof(BIFF_BOUNDSHEET), NewName.Length);
                     }
                     else
                     {
-                        Array.Copy(SheetName, 0, Data, (Int32)sizeof(BIFF_BOUNDSHEET), SheetLength * 2);
+                        Array.Copy(SheetName, 0, Data, (Int32)sizeof(BIFF_BOUNDSHEET), SheetLength);
                     }
                 }
             }

@@ -38,7 +38,7 @@ namespace ZalleVia.Xls.File
 		/// Removes the first entry that is the same object as the sender. Leaving the loop right
 		/// after Remove stops the enumeration from going on over a changed list.
 		/// </summary>
-		private void DestroyItem(object Sender, EventArgs e)
+		private void DestroyItem(object Sender, System.EventArgs e)
 		{
 			if (Sender is BiffCell)
 			{

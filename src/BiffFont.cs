@@ -15,6 +15,11 @@ namespace ZalleVia.Xls.File
         {
         }
 
+        public byte NameLen
+        {
+            get { return Data[14]; }
+        }
+
         public String Name
         {
             get

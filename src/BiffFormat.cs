@@ -36,6 +36,16 @@ namespace ZalleVia.Xls.File
             : base(Section, ID, DataSize, Data)
         {
         }
+
+        private UInt16 FormatLen
+        {
+            get { return XlsUtils.GetUInt16(Data, 2); }
+        }
+
+        private byte FormatOpt
+        {
+            get { return Data[4]; }
+        }
         /// <summary>
         /// Свойство, предоставляющее доступ к записи формата
         /// </summary>
@@ -60,8 +70,8 @@ namespace ZalleVia.Xls.File
                     //Скопировать данные в полученный массив и отдать в строку, представленную в кодировке UTF-16
                     //в качестве результата
                     Array.Copy(Data, 5, Result, 0, Result.Length);
-                    // Always decoded as UTF-16, even for one-byte text.
-                    return System.Text.Encoding.Unicode.GetString(Result);
+                    return Options == 2 ? System.Text.Encoding.Unicode.GetString(Result)
+                        : XlsUtils.StringToWideStringNoCodePage(Result);
                 }
             }
             set

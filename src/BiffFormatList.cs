@@ -1,6 +1,10 @@
 /*
- * The workbook's FORMAT records in file order; GetFormat gives the format text of one entry.
+ * The workbook's FORMAT records in file order. GetFormat takes a custom format's position past the
+ * built-in table (0 for format 164) and gives its text, or an empty string when none has that number.
  */
+using ZalleVia.Xls.Common;
+using ZalleVia.Xls.Utils;
+
 namespace ZalleVia.Xls.File
 {
 	/// <exclude/>
@@ -18,7 +22,10 @@ namespace ZalleVia.Xls.File
 
 		public string GetFormat(int Index)
 		{
-			return this[Index].Format;
+			foreach (BiffFormat Format in this)
+				if (XlsUtils.GetUInt16(Format.Data, 0) == Index + XlsCommon.InternalNumberFormats.Length)
+					return Format.Format;
+			return string.Empty;
 		}
 	}
 }

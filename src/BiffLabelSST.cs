@@ -53,9 +53,28 @@ namespace ZalleVia.Xls.File
 		/// </summary>
 		/// <param name="Sender"></param>
 		/// <param name="e"></param>
-		private void DestroySSTEntry( object Sender, EventArgs e )
+		private void DestroySSTEntry( object Sender, System.EventArgs e )
 		{
 			_SSTEntry = null;
+		}
+
+		/// <summary>
+		/// Index into the shared string table: the 4 bytes at offset 6 of the LABELSST data, after
+		/// the row, column and XF index.
+		/// </summary>
+		public int SSTIndex
+		{
+			get { return BitConverter.ToInt32( Data, 6 ); }
+		}
+
+		/// <summary>
+		/// Writes the entry's place in the table just saved, which changes when entries are
+		/// added or dropped.
+		/// </summary>
+		public override void Save( System.IO.Stream Stream )
+		{
+			BitConverter.GetBytes( _SSTEntry.TableIndex ).CopyTo( Data, 6 );
+			base.Save( Stream );
 		}
 
 		/// <summary>
@@ -87,6 +106,7 @@ namespace ZalleVia.Xls.File
 			XlsSstEntry oldSSTEntry = _SSTEntry;
 			
 			_SSTEntry = SSTList[ SSTList.AddString( Value ) ];
+			_SSTEntry.IncRef();
 
 			if ( oldSSTEntry != null )
 				oldSSTEntry.DecRef();

@@ -6,6 +6,7 @@
 using System;
 using System.Runtime.InteropServices;
 using ZalleVia.Xls.Utils;
+using ZalleVia.Xls.Common;
 
 namespace ZalleVia.Xls.File
 {
@@ -37,7 +38,7 @@ namespace ZalleVia.Xls.File
 
 					_col++;
 
-					return new BiffBlank(this.Section, (ushort)BiffRecordIDs.BLANK, (ushort)Count, b);
+					return new BiffBlank(this.Section, (ushort)XlsBIFF.BIFF_BLANK, (ushort)Count, b);
 				}
 				catch (Exception ex)
 				{

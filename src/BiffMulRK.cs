@@ -5,6 +5,7 @@
  */
 using System;
 using ZalleVia.Xls.Utils;
+using ZalleVia.Xls.Common;
 using System.Runtime.InteropServices;
 
 namespace ZalleVia.Xls.File
@@ -49,7 +50,7 @@ namespace ZalleVia.Xls.File
 					int RKSize = Marshal.SizeOf(typeof(T_RK));
 					Array.Copy(Data, 4 + _col * RKSize, b, 4, RKSize);
 					_col++;
-					return new BiffRK(this.Section, (ushort)BiffRecordIDs.RK, (ushort)Count, b);
+					return new BiffRK(this.Section, (ushort)XlsBIFF.BIFF_RK, (ushort)Count, b);
 				}
 				catch (Exception ex)
 				{

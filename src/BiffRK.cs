@@ -91,18 +91,16 @@ namespace ZalleVia.Xls.File
 		}
 
 		/// <summary>
-		/// The float is taken as a tick count and truncated, which matches SetAsDateTime storing
-		/// Value.Ticks.
+		/// The float is a day serial counted from 30 December 1899, as Excel stores dates.
 		/// </summary>
 		protected override DateTime GetAsDateTime()
 		{
-			return new DateTime((long)GetAsFloat());
+			return DateTime.FromOADate(GetAsFloat());
 		}
 
 		protected override void SetAsDateTime(DateTime Value)
 		{
-			TimeSpan TempSpan = Value - DateTime.MinValue;
-			SetAsFloat(TempSpan.Ticks);
+			SetAsFloat(Value.ToOADate());
 		}
 		
 		#endregion As... Getters/Setters

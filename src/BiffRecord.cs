@@ -43,7 +43,7 @@ namespace ZalleVia.Xls.File
                 {
                     if (Disposing)
                     {
-                        RaiseDestroy(this, new EventArgs());
+                        RaiseDestroy(this, new System.EventArgs());
                         if (_data != null) _data = null;
                         if (_continue != null)
                         {
@@ -63,7 +63,7 @@ namespace ZalleVia.Xls.File
 
         // private methods
 
-        private void RaiseDestroy(object Sender, EventArgs e)
+        private void RaiseDestroy(object Sender, System.EventArgs e)
         {
             if (e == null)
                 throw new ArgumentNullException("\r\nvar:e, mtd:RaiseDestroy, cls:BiffRecord");
@@ -172,28 +172,6 @@ namespace ZalleVia.Xls.File
     }
     
     //chart
-    public class ChartSIIndex : BiffRecord
-    {
-        public ChartSIIndex(XlsSection Section, ushort ID, ushort DataSize, byte[] Data) : base(Section, ID, DataSize, Data)
-        {
-        }
-    }
-    
-    public class ChartRadarArea : BiffRecord
-    {
-        public ChartRadarArea(XlsSection Section, ushort ID, ushort DataSize, byte[] Data) : base(Section, ID, DataSize, Data)
-        {
-        }
-    }
-    
-    public class ChartLegend : BiffRecord
-    {
-        // ctor
-        public ChartLegend(XlsSection Section, ushort ID, ushort DataSize, byte[] Data) : base(Section, ID, DataSize, Data)
-        {
-        }
-    }
-    
     public class ChartChartFormat : BiffRecord
     {
         public ChartChartFormat(XlsSection Section, ushort ID, ushort DataSize, byte[] Data) : base(Section, ID, DataSize, Data)

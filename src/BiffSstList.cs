@@ -12,7 +12,7 @@ using ZalleVia.Xls.IO;
 
 namespace ZalleVia.Xls.File
 {
-	public class BiffSstList : XlsList
+	public partial class BiffSstList : XlsList
 	{
 		#region Fields
 

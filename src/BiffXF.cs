@@ -11,5 +11,10 @@ namespace ZalleVia.Xls.File
 		public BiffXF( XlsSection Section, ushort ID, ushort DataSize, byte[] Data ) : base( Section, ID, DataSize, Data )
 		{
 		}
+
+		public ushort FormatIndex
+		{
+			get { return XlsUtils.GetUInt16(Data, 2); }
+		}
 	}
 }

@@ -15,7 +15,7 @@ using ZalleVia.Xls.Utils;
 
 namespace ZalleVia.Xls.File
 {
-	public class MsoBLIPData : MsoObject
+	public partial class MsoBLIPData : MsoObject
 	{
 		#region Variables.Private
 

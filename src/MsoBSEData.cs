@@ -14,7 +14,7 @@ using ZalleVia.Xls.Utils;
 
 namespace ZalleVia.Xls.File
 {
-	public class MsoBSEData : MsoBLIPData
+	public partial class MsoBSEData : MsoBLIPData
 	{
 		#region Types
 
@@ -42,11 +42,8 @@ namespace ZalleVia.Xls.File
 			public byte NameLen;
 			public ushort Dummy;
 
-			[DllImport("kernel32", EntryPoint = "CopyMemory")]
-			private static extern void CopyMemory(IntPtr Destination, IntPtr Source, int Length);
-
 			/// <summary>
-			/// Copies the struct's memory into a new array through a Windows native call, so field
+			/// Copies the struct's memory into a new array with a managed Marshal.Copy, so field
 			/// order and packing decide the byte layout.
 			/// </summary>
 			public unsafe static byte[] GetBytes(MSO_BSE Struct)
@@ -55,7 +52,7 @@ namespace ZalleVia.Xls.File
 				fixed (byte* BufferPtr = Buffer)
 				{
 					void* StructPtr = &Struct;
-					CopyMemory(new IntPtr(BufferPtr), new IntPtr(StructPtr), ByteLength);
+					Marshal.Copy(new IntPtr(StructPtr), Buffer, 0, ByteLength);
 				}
 				return Buffer;
 			}

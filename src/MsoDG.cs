@@ -16,15 +16,12 @@ namespace ZalleVia.Xls.File
 	/// <summary>
 	/// Summary description for MsoDG.
 	/// </summary>
-	public class MsoDg: MsoObject
+	public partial class MsoDg: MsoObject
 	{
 		private struct MSO_DG
 		{
 			public uint ShapeCount;
 			public uint CurrShapeID;
-
-			[DllImport("kernel32")]
-			private static extern void CopyMemory(IntPtr Destination, IntPtr Source, int Length);
 
 			/// <summary>
 			/// The struct arrives as a by-value copy, so &amp;Struct points at that copy. fixed
@@ -37,7 +34,7 @@ namespace ZalleVia.Xls.File
 				fixed(byte* pReturn = aRetVal)
 				{
 					void* pBuffer = &Struct;
-					MSO_DG.CopyMemory((IntPtr)pReturn, (IntPtr)pBuffer, MSO_DG.ByteLength);
+					Marshal.Copy((IntPtr)pBuffer, aRetVal, 0, MSO_DG.ByteLength);
 				}
 
 				return aRetVal;

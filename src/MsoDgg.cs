@@ -15,7 +15,7 @@ using ZalleVia.Xls.Common;
 
 namespace ZalleVia.Xls.File
 {
-	public class MsoDgg : MsoObject
+	public partial class MsoDgg : MsoObject
 	{
 		/// <summary>
 		/// A C# struct is laid out sequentially by default, so the four uints plus the embedded
@@ -23,9 +23,6 @@ namespace ZalleVia.Xls.File
 		/// </summary>
 		private struct MSO_DGG
 		{
-			[DllImport("kernel32.dll")]
-			private static extern void CopyMemory(IntPtr Destination, IntPtr Source, int Length);
-
 			public uint MaxShapeID;
 			public uint ClusterCount;
 			public uint ShapesSaved;
@@ -45,7 +42,7 @@ namespace ZalleVia.Xls.File
 
 						IntPtr StructPtr = new IntPtr(&Struct);
 						
-						CopyMemory(p, StructPtr, ByteLength);
+						Marshal.Copy(StructPtr, Bytes, 0, ByteLength);
 					}
 				}
 

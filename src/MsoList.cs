@@ -10,7 +10,7 @@ namespace ZalleVia.Xls.File
 	/// <summary>
 	/// Summary description for MsoList.
 	/// </summary>
-	public class MsoList : IEnumerable
+	public partial class MsoList : IEnumerable
 	{
 		#region Constructors
 		public MsoList()

@@ -12,7 +12,7 @@ using System.Text;
 
 namespace ZalleVia.Xls.File
 {
-	public class MsoOPT : MsoObject
+	public partial class MsoOPT : MsoObject
 	{
 		#region Types
 

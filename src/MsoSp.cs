@@ -18,9 +18,6 @@ namespace ZalleVia.Xls.File
 	{
 		private struct MSO_SP
 		{
-			[DllImport("kernel32.dll")]
-			private static extern void CopyMemory(IntPtr Destination, IntPtr Source, int Length);
-
 			public uint ID;
 			public uint Flags;
 
@@ -42,7 +39,7 @@ namespace ZalleVia.Xls.File
 						// taken without fixed.
 						IntPtr StructPtr = new IntPtr(&Struct);
 
-						CopyMemory(p, StructPtr, ByteLength);
+						Marshal.Copy(StructPtr, Bytes, 0, ByteLength);
 					}
 				}
 

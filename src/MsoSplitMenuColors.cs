@@ -14,7 +14,7 @@ using ZalleVia.Xls.Common;
 
 namespace ZalleVia.Xls.File
 {
-	public class MsoSplitMenuColors : MsoObject
+	public partial class MsoSplitMenuColors : MsoObject
 	{
 		/// <summary>
 		/// Sequential layout keeps the four uint fields in declaration order, with no padding, for
@@ -23,9 +23,6 @@ namespace ZalleVia.Xls.File
 		[StructLayout(LayoutKind.Sequential)]
 		private struct MSO_SPLITMENUCOLORS
 		{
-			[DllImport("kernel32.dll")]
-			private static extern void CopyMemory(IntPtr Destination, IntPtr Source, int Length);
-
 			public uint TopLevelFill;
 			public uint LineType;
 			public uint Shadow;
@@ -43,7 +40,7 @@ namespace ZalleVia.Xls.File
 
 						IntPtr StructPtr = new IntPtr(&Struct);
 
-						CopyMemory(p, StructPtr, ByteLength);
+						Marshal.Copy(StructPtr, Bytes, 0, ByteLength);
 					}
 				}
 

@@ -4,7 +4,7 @@
  */
 namespace ZalleVia.Xls.File
 {
-	public class SstString
+	public partial class SstString
 	{
 		#region Variables.Private
 

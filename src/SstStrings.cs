@@ -71,8 +71,6 @@ namespace ZalleVia.Xls.File
             /// Переменная, хранящая общее количество уникальных строк
             /// </summary>
             public Int32 Unique;
-            [DllImport("kernel32", EntryPoint = "CopyMemory")]
-    private static extern void CopyMemory(IntPtr Destination, IntPtr Source, Int32 Length);
             /// <summary>
             /// Конвертирует структуру BIFF_SST в массив байт
             /// </summary>
@@ -88,7 +86,7 @@ namespace ZalleVia.Xls.File
                     void* pStruct = &Struct;
                     // Copies both Int32 fields as they lie in memory, so the output is the 8-byte
                     // total-then-unique header.
-                    CopyMemory((IntPtr)pByte, (IntPtr)pStruct, ByteLength);
+                    Marshal.Copy((IntPtr)pStruct, R, 0, ByteLength);
                 }
                 return R;
             }

@@ -1,10 +1,11 @@
 /*
- * Section that writes its BOF, each record in RecordList, then its EOF. Load reads nothing, so the
- * section's contents come only through RecordList and the base BOF and EOF properties.
+ * Section that writes its BOF, each record in RecordList, then its EOF. Load reads the records up
+ * to the EOF into RecordList.
  */
 using System;
 
 using ZalleVia.Xls.IO;
+using ZalleVia.Xls.Common;
 using ZalleVia.Xls.Utils;
 using ZalleVia.QExport.Localization;
 
@@ -26,8 +27,29 @@ namespace ZalleVia.Xls.File
 
 		#endregion Contructors
 
+		/// <summary>
+		/// Reads the records that follow the chart's BOF up to and including its EOF.
+		/// </summary>
 		public override void Load(XlsStream Stream, BiffBOF BOF)
 		{
+			BIFF_HEADER Header = new BIFF_HEADER();
+			byte[] XlsBuffer = new byte[BIFF_HEADER.ByteLength];
+			BiffRecord XlsRecord;
+
+			Clear();
+			_recordList.Clear();
+			do
+			{
+				if (Stream.Read(XlsBuffer, XlsBuffer.Length) != XlsBuffer.Length)
+					throw new Exception(LngRes.GetResourceManager().GetString("sExcelInvalid"));
+
+				BIFF_HEADER.SetBytes(XlsBuffer, ref Header);
+				XlsRecord = XlsUtils.LoadRecord(this, Stream, Header);
+				if (XlsRecord is BiffEOF) EOF = (BiffEOF)XlsRecord;
+				else _recordList.Add(XlsRecord);
+			} while (EOF == null);
+
+			this.BOF = BOF;
 		}
 
 		public override void Save(XlsStream Stream)

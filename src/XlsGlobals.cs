@@ -165,6 +165,8 @@ namespace ZalleVia.Xls.File
 
 						case (ushort)XlsBIFF.BIFF_NAME:
 							if (XlsRecord is BiffName) _nameList.Add((BiffName)XlsRecord);
+							// Names are also kept in place among the other records, which Save writes.
+							(_boundSheetList.Count > 0 ? _others2 : _others1).Add(XlsRecord);
 							break;
 
 						case (ushort)XlsBIFF.BIFF_XF:
@@ -192,12 +194,15 @@ namespace ZalleVia.Xls.File
 						default:
 							// The WINDOW1 record stays in _others1 so it is still saved in place;
 							// _window1 is only a shortcut to it.
-							if (XlsRecord is BiffWindow1)
+							if (XlsRecord is BiffFont) _fontList.Add((BiffFont)XlsRecord);
+							else if (XlsRecord is BiffStyle) _styleList.Add((BiffStyle)XlsRecord);
+							else if (XlsRecord is BiffWindow1)
 							{
 								_window1 = (BiffWindow1)XlsRecord;
 								_others1.Add(XlsRecord);
 							} else {
-								_others1.Add(XlsRecord);
+								// Records after the bound sheets are written after them again.
+								(_boundSheetList.Count > 0 ? _others2 : _others1).Add(XlsRecord);
 							}
 
 							break;

@@ -94,25 +94,10 @@ namespace ZalleVia.Xls.File
         public MsoList Data => _data;
     }
     
-    //chart
-    public class ChartShtProps : BiffRecord
-    {
-        public ChartShtProps(XlsSection Section, ushort ID, ushort DataSize, byte[] Data) : base(Section, ID, DataSize, Data)
-        {
-        }
-    }
-    
     public class ChartAxisLineFormat : BiffRecord
     {
         // ctor
         public ChartAxisLineFormat(XlsSection Section, ushort ID, ushort DataSize, byte[] Data) : base(Section, ID, DataSize, Data)
-        {
-        }
-    }
-    
-    public class ChartArea : BiffRecord
-    {
-        public ChartArea(XlsSection Section, ushort ID, ushort DataSize, byte[] Data) : base(Section, ID, DataSize, Data)
         {
         }
     }

@@ -13,7 +13,7 @@ namespace ZalleVia.Xls.File
 	/// <summary>
 	/// Summary description for XlsSharedStrings.
 	/// </summary>
-	public class XlsSstIndex: IEnumerable
+	public partial class XlsSstIndex: IEnumerable
 	{
 		#region Constructors
 

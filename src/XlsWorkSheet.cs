@@ -265,8 +265,18 @@ namespace ZalleVia.Xls.File
 						}
 						if (Record is BiffBOF)
 						{
-							// Shouldn't find other BOF at this level
-							throw new Exception(LngRes.GetResourceManager().GetString("sExcelInvalid"));
+							// An embedded chart: its records stay in place among the others, so
+							// that Save writes them where they were.
+							XlsChartSheet Chart = new XlsChartSheet(Workbook);
+							Chart.Load(Stream, Record as BiffBOF);
+							_charts.Add(Chart);
+							Others.Add(Record);
+							foreach (BiffRecord Item in Chart.RecordList)
+							{
+								Others.Add(Item);
+							}
+							Others.Add(Chart.EOF);
+							continue;
 						}
 						if (Record is BiffColInfo)
 						{
@@ -304,6 +314,16 @@ namespace ZalleVia.Xls.File
 						else if (Record is BiffEOF)
 						{
 							EOF = Record as BiffEOF;
+						}
+						else if (Record is BiffDimensions)
+						{
+							_dimensions = Record as BiffDimensions;
+						}
+						else if (Record is BiffHLink)
+						{
+							// Records after the hyperlinks are written after them again.
+							_hlinks.Add(Record);
+							Others = _others3;
 						}
 						else
 						{
@@ -383,12 +403,12 @@ namespace ZalleVia.Xls.File
 		#region Properties.Public
 
 		/// <summary>
-		/// Reads the name from the workbook's bound sheet list at _index, so that index must be
-		/// valid there.
+		/// Reads the name from the workbook's bound sheet list at this sheet's place in the
+		/// worksheet list.
 		/// </summary>
 		public string Name
 		{
-			get { return this.Workbook.Globals.BoundSheetList[_index].Name; }
+			get { return this.Workbook.Globals.BoundSheetList[Workbook.WorkSheets.IndexOf(this)].Name; }
 		}
 
 		public BiffWindow2 Window2

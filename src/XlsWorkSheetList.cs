@@ -23,7 +23,7 @@ namespace ZalleVia.Xls.File
 		/// Removes the first entry that is the same object as the sender, then stops the loop at
 		/// once.
 		/// </summary>
-		private void DestroyItem(object Sender, EventArgs e)
+		private void DestroyItem(object Sender, System.EventArgs e)
 		{
 			if (Sender is XlsWorkSheet)
 			{

@@ -9,6 +9,8 @@ namespace ZalleVia.Xls.Common
 		BIFF_EOF = 0x0A,
 		BIFF_NAME = 0x18,
 		BIFF_BOUNDSHEET = 0x85,
+		BIFF_BLANK = 0x201,
+		BIFF_RK = 0x27E,
 		BIFF_XF = 0xE0,
 		BIFF_SST = 0xFC,
 		BIFF_FORMAT = 0x41E,

@@ -5,7 +5,7 @@ namespace ZalleVia.Xls.EventArgs
     /// <summary>
     /// FunctionFormula starts as null until it is set.
     /// </summary>
-    public class FunctionEventArgs:System.EventArgs
+    public partial class FunctionEventArgs:System.EventArgs
     {
         private string mFunctionFormula;
         public string FunctionFormula

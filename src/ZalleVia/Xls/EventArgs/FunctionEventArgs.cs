@@ -9,7 +9,7 @@ namespace ZalleVia.Xls.EventArgs
 	/// <summary>
 	/// Summary description for FunctionEventArgs.
 	/// </summary>
-	public class FunctionEventArgs : System.EventArgs
+	public partial class FunctionEventArgs : System.EventArgs
 	{
 		public FunctionEventArgs(string FunctionName, object Arguments, object Result)
 		{

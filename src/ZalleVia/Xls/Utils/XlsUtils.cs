@@ -165,6 +165,29 @@ namespace ZalleVia.Xls.Utils
             }
         }
         /// <summary>
+        /// Reads StrLen characters from Index on into WideData, and their low bytes into ShortData.
+        /// A string cut by a CONTINUE record goes on there after a new flags byte, read into
+        /// Flags, which may switch the width; once any part is wide, bit 0 of OptionFlags is set.
+        /// </summary>
+        public unsafe static void ReadStr(ref BiffRecord Record, ref int Position, ref byte[] ShortData, ref char[] WideData,
+            ref byte OptionFlags, ref byte Flags, ref int Index, int StrLen)
+        {
+            for (; Index < StrLen; Index++)
+            {
+                if ((Record.DataSize - Position) == 0 && Record.Continue != null)
+                {
+                    Record = Record.Continue;
+                    Position = 0;
+                    fixed (byte* p = &Flags) ReadMem(ref Record, ref Position, 1, p);
+                }
+                ushort Char = 0;
+                ReadMem(ref Record, ref Position, (Flags & 0x1) + 1, &Char);
+                WideData[Index] = (char)Char;
+                ShortData[Index] = (byte)Char;
+                OptionFlags |= (byte)(Flags & 0x1);
+            }
+        }
+        /// <summary>
         /// Конвертирует массив байт в строку, представеленную в кодировке UTF-16 
         /// </summary>
         /// <param name="Str">Массив байт, содержащий данные</param>
@@ -578,6 +601,33 @@ namespace ZalleVia.Xls.Utils
                 //Формат чисел
                 case 0x41E:
                     Record = new BiffFormat(Section, Header.ID, Header.Length, B);
+                    break;
+                case 0x3D:
+                    Record = new BiffWindow1(Section, Header.ID, Header.Length, B);
+                    break;
+                case 0x23E:
+                    Record = new BiffWindow2(Section, Header.ID, Header.Length, B);
+                    break;
+                case 0x200:
+                    Record = new BiffDimensions(Section, Header.ID, Header.Length, B);
+                    break;
+                case 0x7D:
+                    Record = new BiffColInfo(Section, Header.ID, Header.Length, B);
+                    break;
+                case 0x55:
+                    Record = new BiffDefColWidth(Section, Header.ID, Header.Length, B);
+                    break;
+                case 0x225:
+                    Record = new BiffDefRowHeight(Section, Header.ID, Header.Length, B);
+                    break;
+                case 0x31:
+                    Record = new BiffFont(Section, Header.ID, Header.Length, B);
+                    break;
+                case 0x293:
+                    Record = new BiffStyle(Section, Header.ID, Header.Length, B);
+                    break;
+                case 0x1B8:
+                    Record = new BiffHLink(Section, Header.ID, Header.Length, B);
                     break;
                 default:
                     //Если запись не определяемая типом BIFF-записи, то присвоить тип данных сырого типа 
