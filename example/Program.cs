@@ -25,7 +25,7 @@ class Program
 				{
 					BiffCell Cell = Sheet.GetCells(Row, Col);
 					if (Cell != null)
-						Console.WriteLine("{0}\t{1}\t{2}", Row, Col, Cell.AsString);
+						Console.WriteLine("{0}\t{1}\t{2}", Row, Col, Cell.AsObject);
 				}
 		}
 

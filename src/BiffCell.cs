@@ -372,7 +372,7 @@ namespace ZalleVia.Xls.File
 			get 
 			{
 				// For example, Col 0 and Row 0 give A1.
-				return 	XlsUtils.Col2Letter( Col ) + XlsUtils.Row2Number( Row );
+				return 	XlsUtils.Col2Letter( Col + 1 ) + XlsUtils.Row2Number( Row + 1 );
 			}
 		}
 	}

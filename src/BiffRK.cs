@@ -68,6 +68,37 @@ namespace ZalleVia.Xls.File
 
 		#region As... Getters/Setters
 
+		/// <summary>
+		/// The RK value at offset 6: bit 1 marks a 30-bit integer, otherwise the upper 30 bits
+		/// are the top of an IEEE double; bit 0 divides the number by 100.
+		/// </summary>
+		protected override double GetAsFloat()
+		{
+			int RK = XlsUtils.GetInteger(Data, 6);
+			double Value = (RK & 2) != 0 ? (double)(RK >> 2)
+				: BitConverter.Int64BitsToDouble((long)(RK & ~3) << 32);
+			return (RK & 1) != 0 ? Value / 100 : Value;
+		}
+
+		/// <summary>
+		/// Takes the first RK form that holds the value exactly; a value that none holds keeps
+		/// only the upper 30 bits of its double.
+		/// </summary>
+		protected override void SetAsFloat(double Value)
+		{
+			int RK = (int)(BitConverter.DoubleToInt64Bits(Value) >> 32) & ~3;
+			for (int Scaled = 0; Scaled < 2; Scaled++)
+			{
+				double Number = Scaled == 0 ? Value : Math.Round(Value * 100, 6);
+				if (Number == Math.Floor(Number) && Math.Abs(Number) < (1 << 29))
+				{
+					RK = ((int)Number << 2) | 2 | Scaled;
+					break;
+				}
+			}
+			XlsUtils.SetInteger(Data, 6, RK);
+		}
+
 		protected override object GetAsObject()
 		{
 			return GetAsFloat();

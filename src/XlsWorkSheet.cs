@@ -32,11 +32,11 @@ namespace ZalleVia.Xls.File
 		private XlsColList _cols;
 		private XlsColInfoList _colInfoList;
 		/// <summary>
-		/// Records met before the window record; Save writes them right after BOF.
+		/// Records met before the dimensions record; Save writes them right after BOF.
 		/// </summary>
 		private BiffRecordList _others1;
 		/// <summary>
-		/// Records from the window record onward; Save writes them after the rows.
+		/// Records from the dimensions record onward; Save writes them after the rows.
 		/// </summary>
 		private BiffRecordList _others2;
 		private BiffRecordList _hlinks;
@@ -224,8 +224,8 @@ namespace ZalleVia.Xls.File
 			BIFF_HEADER Biff = new BIFF_HEADER();
 			byte[] Buffer = new byte[BIFF_HEADER.ByteLength];
 			Clear();
-			// Unclassified records go into this list until the window record switches the target
-			// to _others2.
+			// Unclassified records go into this list until the dimensions record switches the
+			// target to _others2.
 			BiffRecordList Others = _others1;
 			BiffShrFmlaList Shared = new BiffShrFmlaList(null);
 			BiffFormula LastFormula = null;
@@ -318,6 +318,9 @@ namespace ZalleVia.Xls.File
 						else if (Record is BiffDimensions)
 						{
 							_dimensions = Record as BiffDimensions;
+							// Rows, drawings and notes follow the dimensions, so they are written
+							// after the cells.
+							Others = _others2;
 						}
 						else if (Record is BiffHLink)
 						{
