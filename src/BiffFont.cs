@@ -1,9 +1,10 @@
 /*
- * Exposes the font name stored as UTF-16 right after the fixed 16-byte BIFF_FONT header, with
- * NameLen giving the character count.
+ * Exposes the font name stored right after the fixed 16-byte BIFF_FONT header, with NameLen giving
+ * the character count and byte 15 the width of a character.
  */
 using System;
 using ZalleVia.Xls.Common;
+using ZalleVia.Xls.Utils;
 
 namespace ZalleVia.Xls.File
 {
@@ -20,6 +21,14 @@ namespace ZalleVia.Xls.File
             get { return Data[14]; }
         }
 
+        /// <summary>
+        /// Byte 15 is 1 for UTF-16 text and 0 for one byte per character.
+        /// </summary>
+        private int CharSize
+        {
+            get { return Data[15] != 0 ? 2 : 1; }
+        }
+
         public String Name
         {
             get
@@ -34,9 +43,10 @@ namespace ZalleVia.Xls.File
                     {
                         return String.Empty;
                     }
-                    buff = new byte[len * 2];
+                    buff = new byte[len * CharSize];
                     Array.Copy(Data, sizeof(BIFF_FONT), buff, 0, buff.Length);
-                    return System.Text.Encoding.Unicode.GetString(buff);
+                    return CharSize == 2 ? System.Text.Encoding.Unicode.GetString(buff)
+                        : XlsUtils.StringToWideStringNoCodePage(buff);
                 }
             }
             // The stored length never changes: a shorter value is padded with zero bytes and a
@@ -49,19 +59,20 @@ namespace ZalleVia.Xls.File
                 byte[] inBuff;
                 unsafe
                 {
-                    size = NameLen;
+                    size = NameLen * CharSize;
                     if (size > 0)
                     {
-                        inBuff = System.Text.Encoding.Unicode.GetBytes(value);
-                        if (inBuff.Length < size * 2)
+                        inBuff = CharSize == 2 ? System.Text.Encoding.Unicode.GetBytes(value)
+                            : XlsUtils.WideStringToStringNoCodePage(value);
+                        if (inBuff.Length < size)
                         {
-                            outBuff = new byte[size * 2];
+                            outBuff = new byte[size];
                             Array.Copy(inBuff, outBuff, inBuff.Length);
                             Array.Copy(outBuff, 0, Data, sizeof(BIFF_FONT), outBuff.Length);
                         }
                         else
                         {
-                            Array.Copy(inBuff, 0, Data, sizeof(BIFF_FONT), (int)size * 2);
+                            Array.Copy(inBuff, 0, Data, sizeof(BIFF_FONT), (int)size);
                         }
                     }
                 }
