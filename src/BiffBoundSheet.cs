@@ -29,9 +29,9 @@ namespace ZalleVia.Xls.File
 		/// <summary>
 		/// Byte 7 is 1 for UTF-16 text and 0 for one byte per character.
 		/// </summary>
-		private Boolean IsWide
+		private Int32 CharSize
 		{
-			get { return Data[7] != 0; }
+			get { return Data[7] != 0 ? 2 : 1; }
 		}
 
 		/// <summary>
@@ -48,9 +48,9 @@ namespace ZalleVia.Xls.File
 				}
 				else
 				{
-					Byte[] SheetName = new Byte[SheetLength * (IsWide ? 2 : 1)];
+					Byte[] SheetName = new Byte[SheetLength * CharSize];
                     Array.Copy(Data, (Int32)sizeof(BIFF_BOUNDSHEET), SheetName, 0, SheetName.Length);
-					return IsWide ? Encoding.Unicode.GetString(SheetName) : XlsUtils.StringToWideStringNoCodePage(SheetName);
+					return CharSize == 2 ? Encoding.Unicode.GetString(SheetName) : XlsUtils.StringToWideStringNoCodePage(SheetName);
 				}
 			}
 
@@ -58,10 +58,10 @@ namespace ZalleVia.Xls.File
             // e.g. NameLen 3 stores "Data" as "Dat".
             set
             {
-                Int32 SheetLength = NameLen * (IsWide ? 2 : 1);
+                Int32 SheetLength = NameLen * CharSize;
                 if (SheetLength > 0)
                 {
-                    Byte[] SheetName = IsWide ? Encoding.Unicode.GetBytes(value) : XlsUtils.WideStringToStringNoCodePage(value);
+                    Byte[] SheetName = CharSize == 2 ? Encoding.Unicode.GetBytes(value) : XlsUtils.WideStringToStringNoCodePage(value);
                     if (SheetName.Length < SheetLength)
                     {
                         Byte[] NewName = new Byte[SheetLength];

@@ -81,8 +81,8 @@ namespace ZalleVia.Xls.File
 		}
 
 		/// <summary>
-		/// Takes the first RK form that holds the value exactly; a value that none holds keeps
-		/// only the upper 30 bits of its double.
+		/// Takes the first integer form that fits: the value itself, or the value times 100
+		/// rounded to six decimals. Any other value keeps only the upper 30 bits of its double.
 		/// </summary>
 		protected override void SetAsFloat(double Value)
 		{
