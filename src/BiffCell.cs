@@ -256,9 +256,8 @@ namespace ZalleVia.Xls.File
 		{
 			get 
 			{
-				// Year, Month and Day of a DateTime are never 0, so any date-time cell returns
-				// false here.
-				return CellType != BiffCellType.bctDateTime ? false : AsDateTime.Year == 0 && AsDateTime.Month == 0 && AsDateTime.Day == 0;
+				// A time alone is a day serial below 1, which falls on the serial's day 0.
+				return CellType != BiffCellType.bctDateTime ? false : AsDateTime.Date == DateTime.FromOADate(0);
 			}
 		}
 		

@@ -76,6 +76,8 @@ namespace ZalleVia.Xls.File
         protected virtual unsafe int GetTotalSize()
         {
             int result = sizeof(BIFF_HEADER) + _dataSize;
+            // Save gives each further chunk of 8220 payload bytes a header of its own.
+            if (_dataSize > 0) result += (_dataSize - 1) / (0x2020 - 4) * sizeof(BIFF_HEADER);
             if (_continue != null) result += Continue.TotalSize;
             return result;
         }

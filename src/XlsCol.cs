@@ -102,7 +102,6 @@ namespace ZalleVia.Xls.File
 					if (cResult == 0)
 					{
 						lRetVal = true;
-						left = mid;
 					}
 				}
 			}

@@ -68,7 +68,7 @@ namespace ZalleVia.Xls.File
 
 					_col++;
 
-					return new BiffRK( Section, (ushort)BiffRecordId.RK, (ushort)idxBytes, bytes );
+					return new BiffRK( Section, (ushort)XlsBIFF.BIFF_RK, (ushort)idxBytes, bytes );
 				}
 				catch ( Exception e ) 
 				{

@@ -63,14 +63,13 @@ namespace ZalleVia.Xls.File
 
 		protected override DateTime GetAsDateTime()
 		{
-			// The stored float is treated as tick counts here, not as a day serial.
-			return new DateTime((long)GetAsFloat());
+			// The stored float is a day serial counted from 30 December 1899.
+			return DateTime.FromOADate(GetAsFloat());
 		}
 
 		protected override void SetAsDateTime(DateTime Value)
 		{
-			TimeSpan ts = Value - DateTime.MinValue;
-			SetAsFloat(ts.Ticks);
+			SetAsFloat(Value.ToOADate());
 		}
 	}
 }

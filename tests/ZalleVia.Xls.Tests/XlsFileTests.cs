@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using NPOI.HSSF.UserModel;
 using NPOI.SS.UserModel;
+using OpenMcdf;
 using Xunit;
 using ZalleVia.QExport.Localization;
 using ZalleVia.Xls.Common;
@@ -112,6 +113,13 @@ namespace ZalleVia.Xls.Tests
 			Assert.Equal("Total", Globals.NameList[0].Name);
 			Assert.Equal("\u041B\u0438\u0441\u0442", Globals.BoundSheetList[1].Name);
 			Assert.Equal("Data", Globals.BoundSheetList.GetName(0));
+			// Defined names are written back on save.
+			XlsFile Book = Open(FileName);
+			Book.Workbook.WorkSheets[0].GetCells(0, 5).AsString = "TMP";
+			Book.FileName = TempFile();
+			Book.Save();
+			Assert.Equal("Data!$A$1:$B$2", OpenWithNpoi(Book.FileName).GetName("Total").RefersToFormula);
+			System.IO.File.Delete(Book.FileName);
 			System.IO.File.Delete(FileName);
 
 			XlsWorkSheet Alpha = Open(Fixture).Workbook.WorkSheets[0];
@@ -119,6 +127,11 @@ namespace ZalleVia.Xls.Tests
 			Assert.True(Alpha.GetCells(5, 1).IsDateTime);
 			Assert.Equal(new DateTime(2024, 3, 1), Alpha.GetCells(5, 1).AsDateTime);
 			Assert.False(Alpha.GetCells(0, 0).IsDateTime);
+			BiffCell Date = Alpha.GetCells(5, 1);
+			Assert.True(Date.IsDateOnly);
+			Assert.False(Date.IsTimeOnly);
+			Date.AsDateTime = DateTime.FromOADate(0.75);
+			Assert.True(Date.IsTimeOnly);
 
 			Assert.Equal("255", XlsUtils.XlsClr2Str(XlsColor.clrRed));
 			Assert.Equal(XlsColor.clrRed, XlsUtils.Str2XlsClr("255"));
@@ -217,6 +230,27 @@ namespace ZalleVia.Xls.Tests
 			Assert.Equal("https://example.com/", Alpha.GetHyperlinkList()[0].Address);
 			Assert.Single(((HSSFPatriarch)Npoi.GetSheet("Gamma").DrawingPatriarch).Children);
 			Assert.Single(Open(FileName).Workbook.WorkSheets[2].Charts);
+			System.IO.File.Delete(FileName);
+
+			// A picture too big for one record: each bound sheet still gives its sheet's offset.
+			HSSFWorkbook Book = new HSSFWorkbook();
+			int Picture = Book.AddPicture(new byte[20000], PictureType.PNG);
+			Book.CreateSheet("Picture").CreateDrawingPatriarch().CreatePicture(new HSSFClientAnchor(0, 0, 0, 0, 0, 0, 2, 2), Picture);
+			Book.CreateSheet("After").CreateRow(0).CreateCell(0).SetCellValue(1);
+			using (FileStream Stream = System.IO.File.Create(FileName))
+				Book.Write(Stream);
+			File = Open(FileName);
+			File.Save();
+			byte[] Bytes;
+			using (RootStorage Root = RootStorage.OpenRead(FileName))
+			using (CfbStream Stream = Root.OpenStream("Workbook"))
+			using (MemoryStream Copy = new MemoryStream())
+			{
+				Stream.CopyTo(Copy);
+				Bytes = Copy.ToArray();
+			}
+			foreach (BiffBoundSheet Sheet in Open(FileName).Workbook.Globals.BoundSheetList)
+				Assert.Equal(0x809, BitConverter.ToUInt16(Bytes, Sheet.BOFPos));
 			System.IO.File.Delete(FileName);
 		}
 
