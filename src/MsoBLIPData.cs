@@ -89,14 +89,26 @@ namespace ZalleVia.Xls.File
 
 			// Calculate the correct size
 			int ms = GetPictureSize();
-			XlsUtils.WriteMSOHeader((ushort)(0xF018 + _pictureType), Version, Instance, ms, Stream);
+			// The size in the header includes the 17 prefix bytes, as in AssignToByteArray.
+			XlsUtils.WriteMSOHeader((ushort)(0xF018 + _pictureType), Version, Instance, ms + 17, Stream);
 			// Write the 17 bytes preceding the picture data
 			byte[] Buffer = new byte[17];
 			Stream.Write(Buffer, Buffer.Length);
-			// Copying starts after the skipped bytes, so for a stream source the copied length
-			// matches GetPictureSize.
-			_picture.Seek(Compensate, SeekOrigin.Begin);
-			Stream.CopyFrom(_picture, _picture.Length - _picture.Position);
+			// Copying starts after the skipped bytes, so the copied length matches GetPictureSize.
+			// Stream specified
+			if ((_picture != null) && (_picture.Length > 0))
+			{
+				_picture.Seek(Compensate, SeekOrigin.Begin);
+				Stream.CopyFrom(_picture, _picture.Length - _picture.Position);
+				return;
+			}
+
+			// Filename specified
+			using (FileStream Input = new FileStream(_fileName, FileMode.Open))
+			{
+				Input.Seek(Compensate, SeekOrigin.Begin);
+				Stream.CopyFrom(Input, Input.Length - Input.Position);
+			}
 		}
 
 		public override void AssignToByteArray(byte[] ByteArray, ref int Position)
@@ -129,6 +141,9 @@ namespace ZalleVia.Xls.File
 			// Stream specified
 			if ((_picture != null) && (_picture.Length > 0))
 			{
+				_picture.Seek(Compensate, SeekOrigin.Begin);
+				Reads = _picture.Read(ByteArray, Position, (int)(_picture.Length - _picture.Position));
+				Position = Position + Reads;
 				return;
 			}
 

@@ -94,17 +94,28 @@ namespace ZalleVia.Xls.File
 			int dataSize = GetPictureSize();
 
 			// Write the header
-			XlsUtils.WriteMSOHeader( (ushort)(0xF018 + _pictureType), Version, Instance, dataSize, Stream );
+			XlsUtils.WriteMSOHeader( (ushort)(0xF018 + _pictureType), Version, Instance, dataSize + 17, Stream );
 			
 			// Write the 17 empty bytes that precede the picture data
 			byte[] data = new byte[17];
 			Stream.Write( data, 17 );
 
 			// Write the content of the picture
-			_picture.Seek( interiorPos, SeekOrigin.Begin );
-			// This writes from the seek position to the end, so the count is Length minus 14 for
-			// type 7.
-			Stream.CopyFrom( _picture, (_picture.Length - _picture.Position) );
+			if ( _picture!=null && _picture.Length > 0 )
+			{
+				_picture.Seek( interiorPos, SeekOrigin.Begin );
+				// This writes from the seek position to the end, so the count is Length minus 14 for
+				// type 7.
+				Stream.CopyFrom( _picture, (_picture.Length - _picture.Position) );
+			}
+			else
+			{
+				using ( FileStream f = new FileStream( _fileName, FileMode.Open ) )
+				{
+					f.Seek( interiorPos, SeekOrigin.Begin );
+					Stream.CopyFrom( f, (f.Length - f.Position) );
+				}
+			}
 		}
 
 		public override void AssignToByteArray( byte[] ByteArray, ref int Position ) 
@@ -133,16 +144,14 @@ namespace ZalleVia.Xls.File
 			}
 
 			int dataSize = GetPictureSize();
-			// The size passed here includes the 17 leading bytes, while Save passes only the
-			// picture size.
+			// The size passed here includes the 17 leading bytes, as in Save.
 			XlsUtils.WriteMSOHeaderToByteArray( (ushort)(0xF018 + _pictureType), Version, Instance, dataSize + 17, ByteArray, ref Position );
 			// Clear the 17 bytes that precede the picture data
 			Array.Clear( ByteArray, (int)Position, 17 );
 			
 			Position += 17;
 
-			// The file is copied in only when there is no stream data. When a stream is set,
-			// nothing after the 17 bytes is written into the array.
+			// The file is copied in only when there is no stream data; otherwise the stream is.
 			if ( ! ( _picture!=null && _picture.Length > 0 ) )
 			{
 				int read = 0;
@@ -160,6 +169,11 @@ namespace ZalleVia.Xls.File
 				}
 				
 				Position += read;
+			}
+			else
+			{
+				_picture.Seek( interiorPos, SeekOrigin.Begin );
+				Position += _picture.Read( ByteArray, Position, (int)(_picture.Length - _picture.Position) );
 			}
 		}
 

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using NPOI.DDF;
 using NPOI.HSSF.UserModel;
 using NPOI.SS.UserModel;
 using OpenMcdf;
@@ -7,6 +8,7 @@ using Xunit;
 using ZalleVia.QExport.Localization;
 using ZalleVia.Xls.Common;
 using ZalleVia.Xls.File;
+using ZalleVia.Xls.IO;
 using ZalleVia.Xls.Utils;
 
 namespace ZalleVia.Xls.Tests
@@ -300,6 +302,39 @@ namespace ZalleVia.Xls.Tests
 			}
 			Cell.AsFloat = 1.0 / 3;
 			Assert.Equal(1.0 / 3, Cell.AsFloat, 6);
+		}
+
+		[Fact]
+		public void DrawingRecordsWriteTheSameBytesToStreamAndArray()
+		{
+			byte[] Jpeg = new byte[100];
+			for (int i = 0; i < Jpeg.Length; i++) Jpeg[i] = (byte)(i + 1);
+			string PictureFile = TempFile();
+			System.IO.File.WriteAllBytes(PictureFile, Jpeg);
+			// A picture from a stream and the same picture from a file.
+			foreach (MsoObject Record in new MsoObject[] { new MsoBLIPData(0, 0, string.Empty, new MemoryStream(Jpeg), 5),
+				new MsoBLIPData(0, 0, PictureFile, null, 5) })
+			{
+				byte[] Array = new byte[Record.Size];
+				int Position = 0;
+				Record.AssignToByteArray(Array, ref Position);
+				Assert.Equal(Array.Length, Position);
+				byte[] Saved;
+				using (WriteOleStream Stream = new WriteOleStream(null))
+				{
+					Record.Save(Stream);
+					Saved = new byte[Stream.Length];
+					Stream.Position = 0;
+					Stream.ReadExactly(Saved, 0, Saved.Length);
+				}
+				Assert.Equal(Array, Saved);
+
+				DefaultEscherRecordFactory Factory = new DefaultEscherRecordFactory();
+				EscherRecord Escher = Factory.CreateRecord(Saved, 0);
+				Assert.Equal(Saved.Length, Escher.FillFields(Saved, 0, Factory));
+				Assert.Equal(Jpeg, ((EscherBlipRecord)Escher).PictureData);
+			}
+			System.IO.File.Delete(PictureFile);
 		}
 	}
 }
