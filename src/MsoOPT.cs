@@ -55,8 +55,8 @@ namespace ZalleVia.Xls.File
 		/// <summary>
 		/// Instance is set before the header is written so the header carries the current property
 		/// count. For each flagged property, its Value is taken as its text byte length and added
-		/// to strSize. The texts are joined with '\0' and encoded as UTF-16, and only strSize bytes
-		/// of the result are written.
+		/// to strSize. The texts are joined with no separator and encoded as UTF-16, and strSize
+		/// bytes of the result are written.
 		/// </summary>
 		public override unsafe void Save( XlsStream Stream )
 		{
@@ -78,8 +78,6 @@ namespace ZalleVia.Xls.File
 				if ( ( data.Options &
 					0x8000 ) != 0 )
 				{
-					if ( resultStr.Length > 0 )
-						resultStr.Append( '\0' );
 					resultStr.Append( data.StrValue );
 					strSize += data.Value;
 				}
@@ -93,7 +91,7 @@ namespace ZalleVia.Xls.File
 
 		/// <summary>
 		/// Same layout as Save, written into ByteArray at Position, which is left just past the
-		/// data. Here the flagged texts are joined with no separator, and Position moves by 2 and 4
+		/// data. The flagged texts are joined with no separator, and Position moves by 2 and 4
 		/// per property, then by the summed text size.
 		/// </summary>
 		public override unsafe void AssignToByteArray( byte[] ByteArray, ref int Position )

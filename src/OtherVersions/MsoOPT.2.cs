@@ -69,12 +69,7 @@ namespace ZalleVia.Xls.File
                 // that comes after all the fixed entries.
                 if ((Data.Options & 0x8000) != 0)
                 {
-                    if (S.Length > 0)
-                    {
-                        // Strings are joined with a null in between, but only Count bytes are
-                        // written, so the extra null bytes push out the last bytes.
-                        S.Append('\0');
-                    }
+                    // Strings are joined with no separator, so Count covers all their bytes.
                     S.Append(Data.StrValue);
                     Count += Data.Value;
                 }
@@ -115,8 +110,7 @@ namespace ZalleVia.Xls.File
                 Position += sizeof(UInt32);
                 if ((Data.Options & 0x8000) != 0)
                 {
-                    // Unlike Save, no null separator is added here, so these bytes are laid out
-                    // differently from what Save writes.
+                    // As in Save, no null separator is added.
                     S.Append(Data.StrValue);
                     Count += (int)Data.Value;
                 }

@@ -311,9 +311,12 @@ namespace ZalleVia.Xls.Tests
 			for (int i = 0; i < Jpeg.Length; i++) Jpeg[i] = (byte)(i + 1);
 			string PictureFile = TempFile();
 			System.IO.File.WriteAllBytes(PictureFile, Jpeg);
-			// A picture from a stream and the same picture from a file.
+			MsoOPT Opt = new MsoOPT(3, 0);
+			Opt.Values.Add(new MsoOPTData(0x0380, "first"));
+			Opt.Values.Add(new MsoOPTData(0x0381, "second"));
+			// A picture from a stream, the same picture from a file, and a property table with two texts.
 			foreach (MsoObject Record in new MsoObject[] { new MsoBLIPData(0, 0, string.Empty, new MemoryStream(Jpeg), 5),
-				new MsoBLIPData(0, 0, PictureFile, null, 5) })
+				new MsoBLIPData(0, 0, PictureFile, null, 5), Opt })
 			{
 				byte[] Array = new byte[Record.Size];
 				int Position = 0;
@@ -332,7 +335,10 @@ namespace ZalleVia.Xls.Tests
 				DefaultEscherRecordFactory Factory = new DefaultEscherRecordFactory();
 				EscherRecord Escher = Factory.CreateRecord(Saved, 0);
 				Assert.Equal(Saved.Length, Escher.FillFields(Saved, 0, Factory));
-				Assert.Equal(Jpeg, ((EscherBlipRecord)Escher).PictureData);
+				if (Escher is EscherBlipRecord Blip)
+					Assert.Equal(Jpeg, Blip.PictureData);
+				else
+					Assert.Equal(System.Text.Encoding.Unicode.GetBytes("second"), ((EscherComplexProperty)((EscherOptRecord)Escher).EscherProperties[1]).ComplexData);
 			}
 			System.IO.File.Delete(PictureFile);
 		}
