@@ -88,9 +88,6 @@ namespace ZalleVia.Xls.File
 			public byte NameLen;
 			public UInt16 Dummy;
 
-			[DllImport("kernel32", EntryPoint = "RtlMoveMemory")]
-			private static extern void CopyMemory(IntPtr Destination, IntPtr Source, int Length);
-
 			public static unsafe byte[] GetBytes(MSO_BSE Struct)
 			{
 				// Raw memory copy of the packed struct, so field order defines the on-disk layout.
@@ -98,7 +95,7 @@ namespace ZalleVia.Xls.File
 				fixed (byte* ptr = Result)
 				{
 					void* x = &Struct;
-					CopyMemory((IntPtr)ptr, (IntPtr)x, ByteLength);
+					Marshal.Copy((IntPtr)x, Result, 0, ByteLength);
 				}
 				return Result;
 			}

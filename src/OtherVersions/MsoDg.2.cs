@@ -55,8 +55,6 @@ namespace ZalleVia.Xls.File
         {
             public uint ShapeCount;
             public uint CurrShapeID;        
-            [DllImport("kernel32", EntryPoint="CopyMemory")]
-            private static extern void CopyMemory(IntPtr Destination, IntPtr Source, int Length);
 
             public static unsafe byte[] GetBytes(MSO_DG Struct)
             {
@@ -64,7 +62,7 @@ namespace ZalleVia.Xls.File
                 fixed (byte* fix_result = result)
                 {
                     void* ptr = &Struct;
-                    CopyMemory((IntPtr) fix_result, (IntPtr) ptr, ByteLength);
+                    Marshal.Copy((IntPtr) ptr, result, 0, ByteLength);
                 }
                 return result;
             }

@@ -74,8 +74,6 @@ namespace ZalleVia.Xls.File
             public uint ShapesSaved;
             public uint DrawingsSaved;
             public CLUSTER_ID ClusterID;
-            [DllImport("kernel32", EntryPoint="CopyMemory")]
-            private static extern void CopyMemory(IntPtr Destination, IntPtr Source, int Length);
 
             /// <summary>
             /// Copies the struct's raw memory into a new array of sizeof(MSO_DGG) bytes.
@@ -86,7 +84,7 @@ namespace ZalleVia.Xls.File
                 fixed (byte* fix_result = result)
                 {
                     void* ptr = &Struct;
-                    CopyMemory((IntPtr) fix_result, (IntPtr) ptr, ByteLength);
+                    Marshal.Copy((IntPtr) ptr, result, 0, ByteLength);
                 }
                 return result;
             }

@@ -62,16 +62,13 @@ namespace ZalleVia.Xls.File
 			public UInt32 Shadow;
 			public UInt32 ThreeD;
 
-			[DllImport("kernel32", EntryPoint = "RtlMoveMemory")]
-			private static extern void CopyMemory(IntPtr Destination, IntPtr Source, int Length);
-
 			public static unsafe byte[] GetBytes(MSO_SPLITMENUCOLORS Struct)
 			{
 				byte[] Result = new byte[ByteLength];
 				fixed (byte* ptr = Result)
 				{
 					void* x = &Struct;
-					CopyMemory((IntPtr)ptr, (IntPtr)x, ByteLength);
+					Marshal.Copy((IntPtr)x, Result, 0, ByteLength);
 				}
 				return Result;
 			}
