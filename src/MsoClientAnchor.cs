@@ -20,8 +20,8 @@ namespace ZalleVia.Xls.File
 		{
 			_options = Options;
 			_anchor = Anchor;
-			// The anchor struct carries its own copy of the options; later changes through the
-			// Options setter do not reach it.
+			// The anchor struct carries its own copy of the options; the Options setter keeps it
+			// in step.
 			_anchor.Options = Options;
 		}
 
@@ -34,6 +34,7 @@ namespace ZalleVia.Xls.File
 			set
 			{
 				_options = value;
+				_anchor.Options = value;
 			}
 		}
 
