@@ -341,6 +341,13 @@ namespace ZalleVia.Xls.Tests
 					Assert.Equal(System.Text.Encoding.Unicode.GetBytes("second"), ((EscherComplexProperty)((EscherOptRecord)Escher).EscherProperties[1]).ComplexData);
 			}
 			System.IO.File.Delete(PictureFile);
+
+			// A source shorter than the count asked for gives only its own bytes.
+			using (WriteOleStream Stream = new WriteOleStream(null))
+			{
+				Assert.Equal(Jpeg.Length, Stream.CopyFrom(new MemoryStream(Jpeg), 200));
+				Assert.Equal(Jpeg.Length, Stream.Length);
+			}
 		}
 	}
 }

@@ -16,8 +16,8 @@ namespace ZalleVia.Xls.IO
 	/// </summary>
 	internal struct _FILETIME	//it is here because of NOTPRESERVABLE attribute for Storage methods
 	{
-		public uint dwHighDateTime;
 		public uint dwLowDateTime;
+		public uint dwHighDateTime;
 
 		public _FILETIME(uint dwHighDateTime, uint dwLowDateTime)
 		{

@@ -86,10 +86,10 @@ namespace ZalleVia.Xls.IO
         int MoveElementTo([In, MarshalAs(UnmanagedType.LPWStr)] string pwcsName, [In, MarshalAs(UnmanagedType.Interface)] IStorage pstgDest, [In, MarshalAs(UnmanagedType.LPWStr)] string pwcsNewName, [In] uint grfFlags);
         int Commit([In] uint grfCommitFlags);
         int Revert();
-        int EnumElements([In] uint reserved1, [In, MarshalAs(UnmanagedType.LPArray, SizeParamIndex = 3)] IntPtr reserved2, [In] uint reserved3, [MarshalAs(UnmanagedType.Interface)] out IEnumSTATSTG ppenum);
+        int EnumElements([In] uint reserved1, [In] IntPtr reserved2, [In] uint reserved3, [MarshalAs(UnmanagedType.Interface)] out IEnumSTATSTG ppenum);
         int DestroyElement([In, MarshalAs(UnmanagedType.LPWStr)] string pwcsName);
         int RenameElement([In, MarshalAs(UnmanagedType.LPWStr)] string pwcsOldName, [In, MarshalAs(UnmanagedType.LPWStr)] string pwcsNewName);
-        int SetElementTimes([In, MarshalAs(UnmanagedType.LPWStr)] string pwcsName, [In, MarshalAs(UnmanagedType.LPArray, SizeParamIndex=2)] ref _FILETIME pctime, [In, MarshalAs(UnmanagedType.LPArray, SizeParamIndex = 3)] ref _FILETIME patime, [In, MarshalAs(UnmanagedType.LPArray, SizeParamIndex = 4)] ref _FILETIME pmtime);
+        int SetElementTimes([In, MarshalAs(UnmanagedType.LPWStr)] string pwcsName, [In] ref _FILETIME pctime, [In] ref _FILETIME patime, [In] ref _FILETIME pmtime);
         int SetClass([In] ref Guid clsid);
         int SetStateBits([In] uint grfStateBits, [In] uint grfMask);
         int Stat(out tagSTATSTG pstatstg, [In] uint grfStatFlag);
@@ -97,20 +97,21 @@ namespace ZalleVia.Xls.IO
 
     
     /// <summary>
-    /// As with IStorage, the methods must stay in vtable order for this GUID.
+    /// As with IStorage, the methods must stay in vtable order for this GUID: Next, Skip, Reset,
+    /// Clone. RemoteNext has no slot of its own in the local vtable, so it comes after them.
     /// </summary>
     [Guid("0000000d-0000-0000-c000-000000000046"), InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
     [ComImport()]
     interface IEnumSTATSTG
     {
-        int Clone(out IEnumSTATSTG ppenum);
         /// <summary>
         /// This declaration receives a single tagSTATSTG, so only one element can be fetched per
         /// call.
         /// </summary>
         int Next([In] uint celt, out tagSTATSTG rgelt, out uint pceltFetched);
-        int RemoteNext([In] uint celt, out tagSTATSTG rgelt, out uint pceltFetched);
-        int Reset();
         int Skip([In] uint celt);
+        int Reset();
+        int Clone(out IEnumSTATSTG ppenum);
+        int RemoteNext([In] uint celt, out tagSTATSTG rgelt, out uint pceltFetched);
     }
 }

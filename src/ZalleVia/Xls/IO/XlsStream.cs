@@ -45,14 +45,14 @@ namespace ZalleVia.Xls.IO
             {
                 if (Count > BufCount) BytesRead = BufCount;
                 else                  BytesRead = (int) Count;
-                // The return value of Source.Read is not checked; each pass advances Count by the
-                // requested size.
-                Source.Read(Buffer, 0, BytesRead);
+                // Only the bytes the source gave are written; a source that ends stops the copy.
+                BytesRead = Source.Read(Buffer, 0, BytesRead);
+                if (BytesRead == 0) break;
                 this.Write(Buffer, 0, BytesRead);
                 Count -= BytesRead;
             }
             
-            return Result;
+            return Result - Count;
         }
     }
 }
