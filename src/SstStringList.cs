@@ -121,8 +121,8 @@ namespace ZalleVia.Xls.File
 				WriteCONTINUE(Stream);
 				_strings.BytesWritten = 0;
 				// The string is longer than one record. The first piece carries the count, the
-				// flag and 0x2020 - 3 text bytes. Each later CONTINUE starts with a single zero
-				// byte, followed by up to 0x2020 - 1 more text bytes.
+				// flag and 0x2020 - 4 text bytes. Each later CONTINUE starts with the flag byte
+				// again, followed by up to 0x2020 - 2 more text bytes, so no character is cut.
 				if (BytesLen > 0x2020)
 				{
 					// The string can't fit in one Continue
@@ -135,18 +135,20 @@ namespace ZalleVia.Xls.File
 					// Don't write the last byte
 					Stream.Write(Bytes, 0, 1);
 					Bytes = enc.GetBytes(Str);
-					Stream.Write(Bytes, 0, 0x2020 - 3);
-					BytesLen -= 0x2020 - 3;
+					Stream.Write(Bytes, 0, 0x2020 - 4);
+					BytesLen -= 0x2020 - 2;
 					// Write the pieces on Continue records
-					int Temp = 0;
+					int Temp = Flags;
+					int Pos = 0x2020 - 4;
 					while (BytesLen > 0x2020)
 					{
 						WriteCONTINUE(Stream);
 						Bytes = BitConverter.GetBytes(Temp);
 						Stream.Write(Bytes, 0, 1);
 						Bytes = enc.GetBytes(Str);
-						Stream.Write(Bytes, 0, 0x2020 - 1);
-						BytesLen -= 0x2020 - 1;
+						Stream.Write(Bytes, Pos, 0x2020 - 2);
+						Pos += 0x2020 - 2;
+						BytesLen -= 0x2020 - 2;
 					}
 					// Write the remaining string in a new Continue
 					if (BytesLen > 0)
@@ -155,7 +157,8 @@ namespace ZalleVia.Xls.File
 						Bytes = BitConverter.GetBytes(Temp);
 						Stream.Write(Bytes, 0, 1);
 						Bytes = enc.GetBytes(Str);
-						Stream.Write(Bytes, 0, BytesLen);
+						Stream.Write(Bytes, Pos, BytesLen - 1);
+						_strings.BytesWritten = BytesLen;
 						return;
 					}
 				}

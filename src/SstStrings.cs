@@ -111,8 +111,7 @@ namespace ZalleVia.Xls.File
             // space is reserved for it.
             if (_sortedList.Find(Value, ref R))
             {
-                // The sorted entry's ID is its position in _plainList.
-                R = _sortedList[R].ID;
+                // Find has already turned R into the entry's ID, its position in _plainList.
                 _plainList[R].RefCount++;
                 _totalCount++;
                 return R;
@@ -144,12 +143,12 @@ namespace ZalleVia.Xls.File
             while (L > 0x2020)
             {
                 //Вычислить длину предыдущей ячейки очереди Biff_Last
-                _continueList.Add((UInt16)(0x2020));
+                _continueList.Add((UInt16)(0x201F));
                 // Each further record repeats the one-byte options flag, so one byte is added for
-                // every split.
-                L += 1; L -= 0x2020;
+                // every split; a full piece is 0x201F bytes so that no UTF-16 character is cut.
+                L += 1; L -= 0x201F;
                 //Вычислить общее количество объектов
-                _totalSize = _totalSize + 0x2020; 
+                _totalSize = _totalSize + 0x201F; 
             }
             //Вычислить общее количество объектов и длину текущей очереди
             _totalSize += L;

@@ -188,27 +188,28 @@ namespace ZalleVia.Xls.File
 					System.Text.UnicodeEncoding uniCode = new System.Text.UnicodeEncoding();
 					newBytes = uniCode.GetBytes(strwrt);
 					
-					Stream.Write( newBytes, 0, 0x2020 - HeaderLen + 1 );
+					Stream.Write( newBytes, 0, 0x2020 - HeaderLen );
 
 					// Second header
-					StrLenR -= ( 0x2020 - HeaderLen + 1 );
+					StrLenR -= ( 0x2020 - 2 );
 
-					int OffSetStr = 0;
+					int OffSetStr = 0x2020 - HeaderLen;
 
 					while ( StrLenR > 0x2020 ) 
 					{	
 						WriteCONTINUE(Stream);
 
 						// Write the OptionsFlags byte (continue)
-						newBytes = BitConverter.GetBytes(OffSetStr);
+						newBytes = BitConverter.GetBytes((short)OptionFlags);
 						Stream.Write(newBytes, 0, 1);
 
 						// Write the string
 						newBytes = uniCode.GetBytes(strwrt);
-						Stream.Write( newBytes, 0, 0x2020 - 1 );
+						Stream.Write( newBytes, OffSetStr, 0x2020 - 2 );
 						
 						// New positions
-						StrLenR -= ( 0x2020 - 1 );
+						OffSetStr += 0x2020 - 2;
+						StrLenR -= ( 0x2020 - 2 );
                     }
 
 					// Write the third (if necessary) header
@@ -217,11 +218,12 @@ namespace ZalleVia.Xls.File
 						WriteCONTINUE(Stream);
 
 						// Write the OptionsFlags byte (continue)
-						newBytes = BitConverter.GetBytes(OffSetStr);
+						newBytes = BitConverter.GetBytes((short)OptionFlags);
 						Stream.Write(newBytes, 0, 1);
 
 						newBytes = uniCode.GetBytes(strwrt);
-						Stream.Write( newBytes, 0, StrLenR );
+						Stream.Write( newBytes, OffSetStr, StrLenR - 1 );
+						_strings.BytesWritten = StrLenR;
 					}
 
 				} 

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using NPOI.DDF;
+using NPOI.HSSF.Record;
 using NPOI.HSSF.UserModel;
 using NPOI.SS.UserModel;
 using OpenMcdf;
@@ -348,6 +349,29 @@ namespace ZalleVia.Xls.Tests
 				Assert.Equal(Jpeg.Length, Stream.CopyFrom(new MemoryStream(Jpeg), 200));
 				Assert.Equal(Jpeg.Length, Stream.Length);
 			}
+		}
+
+		[Fact]
+		public void SharedStringsReuseEntriesAndSplitLongStringsOverContinueRecords()
+		{
+			SstStrings Strings = new SstStrings();
+			Assert.Equal(0, Strings.AddString("b"));
+			Assert.Equal(1, Strings.AddString("a"));
+			Assert.Equal(0, Strings.AddString("b"));
+			// 16000 characters take four records; the strings after it must still line up.
+			string Longer = LongText + LongText;
+			string Middle = new string('m', 1000);
+			Assert.Equal(2, Strings.AddString(Longer));
+			Strings.AddString("after");
+			Strings.AddString(Middle);
+			MemoryStream Stream = new MemoryStream();
+			Strings.Save(Stream);
+			Stream.Position = 0;
+			RecordInputStream Input = new RecordInputStream(Stream);
+			Input.NextRecord();
+			SSTRecord Sst = new SSTRecord(Input);
+			Assert.Equal(new[] { "b", "a", Longer, "after", Middle },
+				new[] { Sst.GetString(0).String, Sst.GetString(1).String, Sst.GetString(2).String, Sst.GetString(3).String, Sst.GetString(4).String });
 		}
 	}
 }
