@@ -197,12 +197,17 @@ namespace ZalleVia.Xls.File
 			int i;
 
 			// Goes backward so that deleting an entry does not shift entries that have not been
-			// checked yet. Save renumbers TableIndex afterwards.
+			// checked yet. Save renumbers TableIndex afterwards; Index and the lookup index are
+			// renewed here, so AddString keeps finding the entries that remain.
 			for ( i = Count - 1; i >= 0; i-- )
 			{
 				if ( this[i].RefCount <= 0 )
 					Delete( i );
 			}
+			for ( i = 0; i < Count; i++ )
+				this[i].Index = i;
+			if ( _sstIndex != null )
+				_sstIndex.Recreate();
 		}
 
 		#endregion

@@ -150,12 +150,16 @@ namespace ZalleVia.Xls.File
 		public void ClearEmptyEntries()
 		{
 			// Iterates backwards so that deleting an entry does not shift the entries still to be
-			// checked.
+			// checked. Index and the lookup index are then renewed for the entries that remain.
 			for (int i = Count - 1; i >= 0; i--)
 			{
 				if (this[i].RefCount <= 0)
 					Delete(i);
 			}
+			for (int i = 0; i < Count; i++)
+				this[i].Index = i;
+			if (_sstIndex != null)
+				_sstIndex.Recreate();
 		}
 
 		/// <summary>

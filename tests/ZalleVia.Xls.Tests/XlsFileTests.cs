@@ -190,6 +190,12 @@ namespace ZalleVia.Xls.Tests
 			Assert.Equal(9, NpoiAlpha.GetRow(1).GetCell(2).NumericCellValue);
 			Assert.Equal("second", Npoi.GetSheet("Beta").GetRow(0).GetCell(0).StringCellValue);
 			System.IO.File.Delete(FileName);
+
+			// Saving dropped the unused "hello" entry; a string added before that is still found.
+			File.Workbook.WorkSheets[2].GetCells(0, 0).AsString = "changed";
+			File.Save();
+			Assert.Equal("changed", OpenWithNpoi(FileName).GetSheet("Beta").GetRow(0).GetCell(0).StringCellValue);
+			System.IO.File.Delete(FileName);
 		}
 
 		[Fact]
