@@ -1,5 +1,5 @@
 /*
- * Shared string table record that, when constructed, reads its string count from the 16-bit value
+ * Shared string table record that, when constructed, reads its string count from the 32-bit value
  * at byte offset 4 of its data.
  */
 using System.IO;
@@ -20,7 +20,7 @@ namespace ZalleVia.Xls.File
 
 		public BiffSST(XlsSection Section, ushort ID, ushort DataSize, byte[] Data) : base(Section, ID, DataSize, Data)
 		{
-			_count = XlsUtils.GetUInt16(Data, 4);
+			_count = (uint)XlsUtils.GetInteger(Data, 4);
 		}
 
 		#endregion

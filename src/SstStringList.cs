@@ -207,14 +207,14 @@ namespace ZalleVia.Xls.File
 		}
 
 		/// <summary>
-		/// Case-insensitive ordering used by Sort.
+		/// Case-sensitive ordering used by Sort, the same as Find uses.
 		/// </summary>
 		private class CompareStrings : IComparer
 		{
 			int IComparer.Compare(object Item1, object Item2)
 			{
 				return string.Compare((Item1 as SstString).Value,
-					(Item2 as SstString).Value, true);
+					(Item2 as SstString).Value);
 			}
 		}
 	}

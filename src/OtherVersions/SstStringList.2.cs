@@ -18,12 +18,12 @@ namespace ZalleVia.Xls.File
 		private class CompareStrings : IComparer
 		{
 			/// <summary>
-			/// Sorting here ignores case, but Find compares with case. The binary search therefore
-			/// relies on this ordering agreeing with case-sensitive order.
+			/// Sorting here compares with case, as Find does, so the binary search can rely on
+			/// this ordering.
 			/// </summary>
 			int IComparer.Compare( object Item1, object Item2 )
 			{
-				return string.Compare( ( Item1 as SstString ).Value, ( Item2 as SstString ).Value, true );
+				return string.Compare( ( Item1 as SstString ).Value, ( Item2 as SstString ).Value );
 			}
 		}
 
