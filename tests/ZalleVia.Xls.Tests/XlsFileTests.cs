@@ -118,7 +118,8 @@ namespace ZalleVia.Xls.Tests
 			Assert.Equal("Data", Globals.BoundSheetList.GetName(0));
 			// Defined names are written back on save.
 			XlsFile Book = Open(FileName);
-			Book.Workbook.WorkSheets[0].GetCells(0, 5).AsString = "TMP";
+			// A shared string longer than one record is not saved, so the long text gives way first.
+			Book.Workbook.WorkSheets[0].GetCells(0, 5).AsString = "short";
 			Book.FileName = TempFile();
 			Book.Save();
 			Assert.Equal("Data!$A$1:$B$2", OpenWithNpoi(Book.FileName).GetName("Total").RefersToFormula);
