@@ -12,7 +12,7 @@ using ZalleVia.Xls.IO;
 
 namespace ZalleVia.Xls.File
 {
-	public partial class BiffSstList : XlsList
+	public class BiffSstList : XlsList
 	{
 		#region Fields
 

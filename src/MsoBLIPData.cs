@@ -15,7 +15,7 @@ using ZalleVia.Xls.Utils;
 
 namespace ZalleVia.Xls.File
 {
-	public partial class MsoBLIPData : MsoObject
+	public class MsoBLIPData : MsoObject
 	{
 		#region Variables.Private
 

@@ -14,7 +14,7 @@ using ZalleVia.Xls.Utils;
 
 namespace ZalleVia.Xls.File
 {
-	public partial class MsoBSEData : MsoBLIPData
+	public class MsoBSEData : MsoBLIPData
 	{
 		#region Types
 

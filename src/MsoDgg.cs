@@ -15,7 +15,7 @@ using ZalleVia.Xls.Common;
 
 namespace ZalleVia.Xls.File
 {
-	public partial class MsoDgg : MsoObject
+	public class MsoDgg : MsoObject
 	{
 		/// <summary>
 		/// A C# struct is laid out sequentially by default, so the four uints plus the embedded

@@ -10,7 +10,7 @@ namespace ZalleVia.Xls.File
 	/// <summary>
 	/// Summary description for MsoList.
 	/// </summary>
-	public partial class MsoList : IEnumerable
+	public class MsoList : IEnumerable
 	{
 		#region Constructors
 		public MsoList()

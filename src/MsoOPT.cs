@@ -12,7 +12,7 @@ using System.Text;
 
 namespace ZalleVia.Xls.File
 {
-	public partial class MsoOPT : MsoObject
+	public class MsoOPT : MsoObject
 	{
 		#region Types
 

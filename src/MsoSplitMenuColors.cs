@@ -14,7 +14,7 @@ using ZalleVia.Xls.Common;
 
 namespace ZalleVia.Xls.File
 {
-	public partial class MsoSplitMenuColors : MsoObject
+	public class MsoSplitMenuColors : MsoObject
 	{
 		/// <summary>
 		/// Sequential layout keeps the four uint fields in declaration order, with no padding, for

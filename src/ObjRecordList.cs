@@ -11,7 +11,7 @@ namespace ZalleVia.Xls.File
 	/// <summary>
 	/// Summary description for ObjRecordList.
 	/// </summary>
-	public partial class ObjRecordList : IEnumerable
+	public class ObjRecordList : IEnumerable
 	{
 		
 		ArrayList _objRecordList = new ArrayList();

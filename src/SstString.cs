@@ -4,7 +4,7 @@
  */
 namespace ZalleVia.Xls.File
 {
-	public partial class SstString
+	public class SstString
 	{
 		#region Variables.Private
 

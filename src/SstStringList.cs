@@ -13,7 +13,7 @@ using ZalleVia.Xls.Common;
 
 namespace ZalleVia.Xls.File
 {
-	public partial class SstStringList : IEnumerable
+	public class SstStringList : IEnumerable
 	{
 		private ArrayList _sstStringList = new ArrayList();
 		private SstStrings _strings;

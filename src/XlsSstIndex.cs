@@ -13,7 +13,7 @@ namespace ZalleVia.Xls.File
 	/// <summary>
 	/// Summary description for XlsSharedStrings.
 	/// </summary>
-	public partial class XlsSstIndex: IEnumerable
+	public class XlsSstIndex: IEnumerable
 	{
 		#region Constructors
 

@@ -16,7 +16,7 @@ namespace ZalleVia.Xls.File
 	/// <summary>
 	/// Summary description for MsoDG.
 	/// </summary>
-	public partial class MsoDg: MsoObject
+	public class MsoDg: MsoObject
 	{
 		private struct MSO_DG
 		{
