@@ -69,7 +69,7 @@ namespace ZalleVia.Xls.File
                     byte[] Result = new byte[Length * Options];
                     //Скопировать данные в полученный массив и отдать в строку, представленную в кодировке UTF-16
                     //в качестве результата
-                    Array.Copy(Data, 5, Result, 0, Result.Length);
+                    Array.Copy(Data, sizeof(BIFF_FORMAT), Result, 0, Result.Length);
                     return Options == 2 ? System.Text.Encoding.Unicode.GetString(Result)
                         : XlsUtils.StringToWideStringNoCodePage(Result);
                 }

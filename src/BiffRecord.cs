@@ -117,9 +117,8 @@ namespace ZalleVia.Xls.File
                     if (RecSize > 0x2020 - 4) BufSize = 0x2020 - 4;
                     else                      BufSize = (ushort) RecSize;
                     
-                    // 0x3C is the continuation record ID; each chunk gets its own 4-byte header.
-                    ushort buf_ID = 0x3c;
-                    buf = BitConverter.GetBytes(buf_ID);
+                    // Each chunk is a CONTINUE record with its own 4-byte header.
+                    buf = BitConverter.GetBytes(XlsBiffSSTItems.bsiContinue);
                     Stream.Write(buf, 0, buf.Length);
                     buf = BitConverter.GetBytes(BufSize);
                     Stream.Write(buf, 0, buf.Length);

@@ -129,7 +129,7 @@ namespace ZalleVia.Xls.File
 			int continuePos;
 
 			continueOffset = ( int ) Stream.Position;
-			head.ID = 0xFC;
+			head.ID = (ushort)XlsBIFF.BIFF_SST;
 			totalStrRefCount = 0;
 			for ( i = 0; i < Count; i++ )
 			{
@@ -158,7 +158,7 @@ namespace ZalleVia.Xls.File
 				if ( nextEntryPos < Count )
 				{
 					continueOffset = ( int ) Stream.Position;
-					head.ID = 0x3C;
+					head.ID = XlsBiffSSTItems.bsiContinue;
 					head.Length = 0;
 					CalcNextContinue( nextEntryPos, ref continuePos, ref head.Length );
 					buff = BIFF_HEADER.GetBytes( head );

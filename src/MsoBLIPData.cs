@@ -58,7 +58,7 @@ namespace ZalleVia.Xls.File
 					Result = (int)Info.Length;
 				}
 			}
-			if (_pictureType == 7)
+			if (_pictureType == (int)XlsPictureType.ptDIB)
 			{
 				Result -= 14; // 14 Bytes are considered in the record
 			}
@@ -77,11 +77,11 @@ namespace ZalleVia.Xls.File
 			// Picture types not listed here keep the current Instance.
 			switch (_pictureType)
 			{
-				case 2: Instance = 0x216; break;
-				case 3: Instance = 0x3D4; break;
-				case 5: Instance = 0x46A; break;
-				case 6: Instance = 0x6E0; break;
-				case 7: Instance = 0x7A8; Compensate = 14; break;
+				case (int)XlsPictureType.ptWMF: Instance = 0x216; break;
+				case (int)XlsPictureType.ptEMF: Instance = 0x3D4; break;
+				case (int)XlsPictureType.ptJPEG: Instance = 0x46A; break;
+				case (int)XlsPictureType.ptPNG: Instance = 0x6E0; break;
+				case (int)XlsPictureType.ptDIB: Instance = 0x7A8; Compensate = 14; break;
 	            // NOTE:
 	            // PICT: I don't know why but I can't get working the
 	            // correct instance value.
@@ -118,11 +118,11 @@ namespace ZalleVia.Xls.File
 			int Compensate = 0;
 			switch (_pictureType)
 			{
-				case 2: Instance = 0x216; break;
-				case 3: Instance = 0x3D4; break;
-				case 5: Instance = 0x46A; break;
-				case 6: Instance = 0x6E0; break;
-				case 7: Instance = 0x7A8; Compensate = 14; break;
+				case (int)XlsPictureType.ptWMF: Instance = 0x216; break;
+				case (int)XlsPictureType.ptEMF: Instance = 0x3D4; break;
+				case (int)XlsPictureType.ptJPEG: Instance = 0x46A; break;
+				case (int)XlsPictureType.ptPNG: Instance = 0x6E0; break;
+				case (int)XlsPictureType.ptDIB: Instance = 0x7A8; Compensate = 14; break;
 				// NOTE:
 				// PICT: I don't know why but I can't get working the
 				// correct instance value.
@@ -162,7 +162,7 @@ namespace ZalleVia.Xls.File
 
 		public override int Size
 		{
-			get { return this.GetPictureSize() + 17 + Marshal.SizeOf(typeof(MSO_HEADER)); }
+			get { return this.GetPictureSize() + 17 + MSO_HEADER.ByteLength; }
 		}
 
 		public int PictureType

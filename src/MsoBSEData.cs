@@ -146,7 +146,7 @@ namespace ZalleVia.Xls.File
 		{
 			get
 			{
-				return Marshal.SizeOf(typeof(MSO_BSE)) + Marshal.SizeOf(typeof(MSO_HEADER));
+				return MSO_BSE.ByteLength + MSO_HEADER.ByteLength;
 			}
 		}
 

@@ -117,7 +117,7 @@ namespace ZalleVia.Xls.File
 		{
 			get 
 			{ 
-				return Marshal.SizeOf(typeof(MSO_DGG)) + Marshal.SizeOf(typeof(MSO_HEADER)); 
+				return MSO_DGG.ByteLength + MSO_HEADER.ByteLength; 
 			}
 		}
 	}

@@ -96,7 +96,7 @@ namespace ZalleVia.Xls.File
 
 		public override int Size
 		{
-			get { return Marshal.SizeOf(typeof(MSO_SP)) + Marshal.SizeOf(typeof(MSO_HEADER)); }
+			get { return MSO_SP.ByteLength + MSO_HEADER.ByteLength; }
 		}
 
 		public ushort ID

@@ -42,7 +42,7 @@ namespace ZalleVia.Xls.File
 
 		public override int Size
 		{
-			get { return 16 + Marshal.SizeOf(typeof(MSO_HEADER)); }
+			get { return 16 + MSO_HEADER.ByteLength; }
 		}
 	}
 }

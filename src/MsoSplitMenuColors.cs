@@ -70,7 +70,7 @@ namespace ZalleVia.Xls.File
 			s.ThreeD = (uint)268435703;
 
 			XlsUtils.WriteMSOHeader((ushort)MSORecordIDs.MsofbtSplitMenuColors, Version, Instance, 
-				this.Size - Marshal.SizeOf(typeof(MSO_HEADER)), Stream);
+				this.Size - MSO_HEADER.ByteLength, Stream);
 
 			byte[] b = MSO_SPLITMENUCOLORS.GetBytes(s);
 
@@ -87,7 +87,7 @@ namespace ZalleVia.Xls.File
 			s.ThreeD = (uint)268435703;
 
 			XlsUtils.WriteMSOHeaderToByteArray((ushort)MSORecordIDs.MsofbtSplitMenuColors, Version, 
-				Instance, Size - Marshal.SizeOf(typeof(MSO_HEADER)), 
+				Instance, Size - MSO_HEADER.ByteLength, 
 				ByteArray, ref Position);
 
 			byte[] b = MSO_SPLITMENUCOLORS.GetBytes(s);
@@ -100,7 +100,7 @@ namespace ZalleVia.Xls.File
 
 		public override int Size
 		{
-			get { return Marshal.SizeOf(typeof(MSO_SPLITMENUCOLORS)) + Marshal.SizeOf(typeof(MSO_HEADER)); }
+			get { return MSO_SPLITMENUCOLORS.ByteLength + MSO_HEADER.ByteLength; }
 		}
 	}
 }

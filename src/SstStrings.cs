@@ -173,7 +173,7 @@ namespace ZalleVia.Xls.File
             //Вычислить длину текущей очереди строк и получить ссылку на заголовок биффа в массив байт
             _continueList.Add((UInt16)_currentSize);
             BIFF_HEADER Header;
-            Header.ID = 0xFC;
+            Header.ID = (ushort)XlsBIFF.BIFF_SST;
             // The first entry is the size of the SST record itself; later entries are the sizes of
             // the CONTINUE records.
             Header.Length = (UInt16)(_continueList[0]);

@@ -396,7 +396,7 @@ namespace ZalleVia.Xls.File
 			get
 			{
 				return base.TotalSize + _others1.TotalSize + _colInfoList.TotalSize +
-					Marshal.SizeOf(typeof(BIFF_DIMENSIONS)) + Marshal.SizeOf(typeof(BIFF_HEADER)) +
+					Marshal.SizeOf(typeof(BIFF_DIMENSIONS)) + BIFF_HEADER.ByteLength +
 					_rows.TotalSize + _others2.TotalSize + _hlinks.TotalSize + _others3.TotalSize;
 			}
 		}

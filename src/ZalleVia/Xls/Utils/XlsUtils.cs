@@ -535,19 +535,19 @@ namespace ZalleVia.Xls.Utils
                     Record = new BiffFormula(Section, Header.ID, Header.Length, B);
                     break;
                 //Запись конца блоков данных 
-                case 0x0A:
+                case (ushort)XlsBIFF.BIFF_EOF:
                     Record = new BiffEOF(Section, Header.ID, Header.Length, B);
                     break;
                 //Запись имени
-                case 0x18:
+                case (ushort)XlsBIFF.BIFF_NAME:
                     Record = new BiffName(Section, Header.ID, Header.Length, B);
                     break;
                 //Продолжение записи
-                case 0x3C:
+                case XlsBiffSSTItems.bsiContinue:
                     Record = new BiffContinue(Section, Header.ID, Header.Length, B);
                     break;
                 //Информация о листе
-                case 0x85:
+                case (ushort)XlsBIFF.BIFF_BOUNDSHEET:
                     Record = new BiffBoundSheet(Section, Header.ID, Header.Length, B);
                     break;
                 //Запись об используемых формулах
@@ -555,7 +555,7 @@ namespace ZalleVia.Xls.Utils
                     Record = new BiffShrFmla(Section, Header.ID, Header.Length, B);
                     break;
                 //Блоки данных для общей очереди строк
-                case 0xFC:
+                case (ushort)XlsBIFF.BIFF_SST:
                     Record = new BiffSST(Section, Header.ID, Header.Length, B);
                     break;
                 //Запись, хранящая ссылку на строку из общей очереди строк
@@ -567,7 +567,7 @@ namespace ZalleVia.Xls.Utils
                     Record = new BiffNumber(Section, Header.ID, Header.Length, B);
                     break;
                 //Пустая ячейка
-                case 0x201:
+                case (ushort)XlsBIFF.BIFF_BLANK:
                     Record = new BiffBlank(Section, Header.ID, Header.Length, B);
                     break;
                 //Строковое значение формулы
@@ -583,11 +583,11 @@ namespace ZalleVia.Xls.Utils
                     Record = new BiffMulBlank(Section, Header.ID, Header.Length, B);
                     break;
                 //Запись данных RK-типа
-                case 0x27E:
+                case (ushort)XlsBIFF.BIFF_RK:
                     Record = new BiffRK(Section, Header.ID, Header.Length, B);
                     break;
                 //Начало блока данных
-                case 0x809:
+                case (ushort)XlsBIFF.BIFF_BOF:
                     Record = new BiffBOF(Section, Header.ID, Header.Length, B);
                     break;
                 //Запись, хранящая информацию о булевом или типе ошибки
@@ -595,11 +595,11 @@ namespace ZalleVia.Xls.Utils
                     Record = new BiffBoolErr(Section, Header.ID, Header.Length, B);
                     break;
                 //Информация о формате ячейки
-                case 0xE0:
+                case (ushort)XlsBIFF.BIFF_XF:
                     Record = new BiffXF(Section, Header.ID, Header.Length, B);
                     break;
                 //Формат чисел
-                case 0x41E:
+                case (ushort)XlsBIFF.BIFF_FORMAT:
                     Record = new BiffFormat(Section, Header.ID, Header.Length, B);
                     break;
                 case 0x3D:
@@ -645,7 +645,7 @@ namespace ZalleVia.Xls.Utils
             {
                 // Looks at the next header to see if it is a CONTINUE record for this one.
                 BIFF_HEADER.SetBytes(B2, ref Header2);
-                if (Header2.ID == 0x3C)
+                if (Header2.ID == XlsBiffSSTItems.bsiContinue)
                 {
                     //Если данные требуется продолжить записывать в последующий блок, то рекурсивно вызвать процедуру
                     //загрузки записи и добавить для последовательности данных экземпляр Biff-записи (или наследника)
