@@ -49,7 +49,7 @@ namespace ZalleVia.Xls.File
 				else
 				{
 					Byte[] SheetName = new Byte[SheetLength * CharSize];
-                    Array.Copy(Data, (Int32)sizeof(BIFF_BOUNDSHEET), SheetName, 0, SheetName.Length);
+                    Array.Copy(Data, sizeof(BIFF_BOUNDSHEET), SheetName, 0, SheetName.Length);
 					return CharSize == 2 ? Encoding.Unicode.GetString(SheetName) : XlsUtils.StringToWideStringNoCodePage(SheetName);
 				}
 			}
@@ -66,11 +66,11 @@ namespace ZalleVia.Xls.File
                     {
                         Byte[] NewName = new Byte[SheetLength];
                         Array.Copy(SheetName, NewName, SheetName.Length);
-                        Array.Copy(NewName, 0, Data, (Int32)sizeof(BIFF_BOUNDSHEET), NewName.Length);
+                        Array.Copy(NewName, 0, Data, sizeof(BIFF_BOUNDSHEET), NewName.Length);
                     }
                     else
                     {
-                        Array.Copy(SheetName, 0, Data, (Int32)sizeof(BIFF_BOUNDSHEET), SheetLength);
+                        Array.Copy(SheetName, 0, Data, sizeof(BIFF_BOUNDSHEET), SheetLength);
                     }
                 }
             }

@@ -16,10 +16,7 @@ namespace ZalleVia.Xls.File
 
         public int Add(BiffBoundSheet Item)
         {
-            int cnt;
-            cnt = base.Add(Item);
-
-            return cnt;
+            return base.Add(Item);
         }
 
         public void Insert(int Index, BiffBoundSheet Item)

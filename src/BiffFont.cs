@@ -72,7 +72,7 @@ namespace ZalleVia.Xls.File
                         }
                         else
                         {
-                            Array.Copy(inBuff, 0, Data, sizeof(BIFF_FONT), (int)size);
+                            Array.Copy(inBuff, 0, Data, sizeof(BIFF_FONT), size);
                         }
                     }
                 }

@@ -27,18 +27,14 @@ namespace ZalleVia.Xls.File
 
 		public BiffFormula(XlsSection Section, ushort ID, ushort DataSize, byte[] Data) : base(Section, ID, DataSize, Data)
 		{
-			double _double = 0;
 			_value = null;
 
 			// Parse value
-			byte[] Double = null;
 			// When bytes 12 and 13 are not 0xFFFF, bytes 6 to 13 hold a double result. Otherwise
 			// byte 6 selects the kind of result and byte 8 holds a boolean.
 			if (BitConverter.ToUInt16(Data, 12) != 0xFFFF)
 			{
-				Double = BitConverter.GetBytes(_double);
-				Array.Copy(Data, 6, Double, 0, Double.Length);
-				_value = BitConverter.ToDouble(Double, 0);
+				_value = BitConverter.ToDouble(Data, 6);
 			}
 			else
 			{

@@ -21,8 +21,7 @@ namespace ZalleVia.Xls.File
 		{
 			// The constructor takes one reference on the shared string. Dispose and SetAsString
 			// each release one.
-			int Index = SSTIndex;
-			_SSTEntry = SSTList[Index];
+			_SSTEntry = SSTList[SSTIndex];
 			_SSTEntry.IncRef();
 			// The entry clears _SSTEntry through this handler when it is destroyed, so later reads
 			// of the string fail.

@@ -21,7 +21,7 @@ namespace ZalleVia.Xls.File
 		{
 			// For example, DataSize 10 (a 4-byte head, two XF entries and 2 trailing bytes) keeps
 			// EOF false at _col 1 (8 < 10) and makes it true at 2 (10 >= 10).
-			get { return ((int)4 + ((int)_col + 1) * (int)Marshal.SizeOf(typeof(ushort))) >= DataSize; }
+			get { return (4 + (_col + 1) * Marshal.SizeOf(typeof(ushort))) >= DataSize; }
 		}
 		public override BiffCell Cell
 		{
@@ -34,7 +34,7 @@ namespace ZalleVia.Xls.File
 					XlsUtils.SetUInt16(b, 0, XlsUtils.GetUInt16(Data, 0));
 					XlsUtils.SetUInt16(b, 2, (ushort)(XlsUtils.GetUInt16(Data, 2) + _col));
 
-					XlsUtils.SetUInt16(b, 4, XlsUtils.GetUInt16(Data, (int)4 + _col * 2));
+					XlsUtils.SetUInt16(b, 4, XlsUtils.GetUInt16(Data, 4 + _col * 2));
 
 					_col++;
 

@@ -35,7 +35,7 @@ namespace ZalleVia.Xls.File
 		{
 			// For example, DataSize 24 (a 4-byte head, three entries and 2 trailing bytes) keeps
 			// EOF false at _col 2 (22 < 24) and makes it true at 3 (28 >= 24).
-			get { return ((int)4 + ((int)_col + 1) * (int)Marshal.SizeOf(typeof(T_RK))) >= DataSize; }
+			get { return (4 + (_col + 1) * Marshal.SizeOf(typeof(T_RK))) >= DataSize; }
 		}
 		public override BiffCell Cell
 		{

@@ -79,10 +79,7 @@ namespace ZalleVia.Xls.File
         {
             get
             {
-                byte tokenArr;
-
-                tokenArr = Data[14 + NameSize];
-                switch (tokenArr)
+                switch (Data[14 + NameSize])
                 {
                     case 59:
                     case 91:
@@ -97,9 +94,7 @@ namespace ZalleVia.Xls.File
         {
             get
             {
-                byte tokenArr;
-                tokenArr = Data[14 + NameSize];
-                switch (tokenArr)
+                switch (Data[14 + NameSize])
                 {
                     case 59:
                     case 91:
@@ -114,9 +109,7 @@ namespace ZalleVia.Xls.File
         {
             get
             {
-                byte tokenArr;
-                tokenArr = Data[14 + NameSize];
-                switch (tokenArr)
+                switch (Data[14 + NameSize])
                 {
                     case 59:
                     case 91:
@@ -131,9 +124,7 @@ namespace ZalleVia.Xls.File
         {
             get
             {
-                byte tokenArr;
-                tokenArr = Data[14 + NameSize];
-                switch (tokenArr)
+                switch (Data[14 + NameSize])
                 {
                     case 59:
                     case 91:

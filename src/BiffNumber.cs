@@ -23,19 +23,14 @@ namespace ZalleVia.Xls.File
 
         protected override double GetAsFloat()
         {
-            double retVal = 0.0;
-            byte[] result = BitConverter.GetBytes(retVal);
             // BitConverter uses the machine's byte order, so on little-endian hosts the bytes are
-            // copied unchanged.
-            Array.Copy(Data, 6,
-                result, 0, result.Length);
-            return BitConverter.ToDouble(result, 0);
+            // read unchanged.
+            return BitConverter.ToDouble(Data, 6);
         }
 
         protected override void SetAsFloat(double Value)
         {
-            double tmp = Value;
-            byte[] bytes = BitConverter.GetBytes(tmp);
+            byte[] bytes = BitConverter.GetBytes(Value);
             Array.Copy(bytes, 0, Data, 6,
                 bytes.Length);
         }
@@ -59,11 +54,8 @@ namespace ZalleVia.Xls.File
 
         protected override void SetAsString(String Value)
         {
-            double val;
-
             // Parses with the current culture, and throws on text that is not a number.
-            val = double.Parse(Value);
-            SetAsFloat(val);
+            SetAsFloat(double.Parse(Value));
         }
     }
 }

@@ -117,8 +117,7 @@ namespace ZalleVia.Xls.File
 
 		protected override void SetAsString(string Value)
 		{
-			double TempValue = Double.Parse(Value);
-			SetAsFloat(TempValue);
+			SetAsFloat(Double.Parse(Value));
 		}
 
 		/// <summary>

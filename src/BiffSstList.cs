@@ -104,7 +104,7 @@ namespace ZalleVia.Xls.File
 			uint i;
 
 			pos = 8;
-			ir = SST as BiffRecord;
+			ir = SST;
 			for ( i = 0; i < SST.Count; i++ )
 			{
 				str = new XlsString( true, ref ir, ref pos );

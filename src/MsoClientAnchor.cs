@@ -59,7 +59,7 @@ namespace ZalleVia.Xls.File
 			{
 				// Header plus the raw struct size; DataSize (from the base) is what Save and
 				// AssignToByteArray write after the header.
-				return (int)sizeof(MSO_ANCHOR) + (int)sizeof(MSO_HEADER);
+				return sizeof(MSO_ANCHOR) + sizeof(MSO_HEADER);
 			}
 		}
 	}

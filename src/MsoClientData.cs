@@ -26,7 +26,7 @@ namespace ZalleVia.Xls.File
 		{
 			get
 			{
-				return (int)sizeof(MSO_HEADER);
+				return sizeof(MSO_HEADER);
 			}
 		}
 	}

@@ -30,7 +30,7 @@ namespace ZalleVia.Xls.File
 			get
 			{
 				// The size is the header alone because this record carries no data.
-				return (int)sizeof(MSO_HEADER);
+				return sizeof(MSO_HEADER);
 			}
 		}
 	}

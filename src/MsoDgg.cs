@@ -38,8 +38,6 @@ namespace ZalleVia.Xls.File
 				{
 					fixed(byte *ptr = Bytes)
 					{
-						IntPtr p = new IntPtr(ptr);
-
 						IntPtr StructPtr = new IntPtr(&Struct);
 						
 						Marshal.Copy(StructPtr, Bytes, 0, ByteLength);
@@ -80,8 +78,8 @@ namespace ZalleVia.Xls.File
 			s.MaxShapeID = (uint)(1024 + 1 + _picCount);
 			s.ClusterCount = 2;
 			s.ShapesSaved =(uint) (_picCount + 1);
-			s.DrawingsSaved = (uint)1;
-			s.ClusterID.DgID = (uint)1;
+			s.DrawingsSaved = 1;
+			s.ClusterID.DgID = 1;
 			s.ClusterID.ShapesUsed =(uint) (_picCount + 1);
 			
 			XlsUtils.WriteMSOHeader((ushort)MSORecordIDs.MsofbtDgg, Version, Instance, 
@@ -98,10 +96,10 @@ namespace ZalleVia.Xls.File
 
 			// These values must stay the same as those set in Save so that both outputs agree.
 			s.MaxShapeID = (uint)(1024 + 1 + _picCount);
-			s.ClusterCount = (uint)2;
+			s.ClusterCount = 2;
 			s.ShapesSaved = (uint)(_picCount + 1);
-			s.DrawingsSaved = (uint)1;
-			s.ClusterID.DgID = (uint)1;
+			s.DrawingsSaved = 1;
+			s.ClusterID.DgID = 1;
 			s.ClusterID.ShapesUsed = (uint)(_picCount + 1);
 
 			XlsUtils.WriteMSOHeaderToByteArray((ushort)MSORecordIDs.MsofbtDgg, Version, Instance, 

@@ -33,8 +33,6 @@ namespace ZalleVia.Xls.File
 				{
 					fixed (byte *ptr = Bytes)
 					{
-						IntPtr p = new IntPtr(ptr);
-
 						// Struct is a by-value parameter held on the stack, so its address can be
 						// taken without fixed.
 						IntPtr StructPtr = new IntPtr(&Struct);

@@ -36,8 +36,6 @@ namespace ZalleVia.Xls.File
 				{
 					fixed (byte *ptr = Bytes)
 					{
-						IntPtr p = new IntPtr(ptr);
-
 						IntPtr StructPtr = new IntPtr(&Struct);
 
 						Marshal.Copy(StructPtr, Bytes, 0, ByteLength);
@@ -64,10 +62,10 @@ namespace ZalleVia.Xls.File
 
 			// These constants must stay identical to those in AssignToByteArray so that both
 			// outputs agree.
-			s.TopLevelFill = (uint)134217741;
-			s.LineType = (uint)134217740;
-			s.Shadow = (uint)134217751;
-			s.ThreeD = (uint)268435703;
+			s.TopLevelFill = 134217741;
+			s.LineType = 134217740;
+			s.Shadow = 134217751;
+			s.ThreeD = 268435703;
 
 			XlsUtils.WriteMSOHeader((ushort)MSORecordIDs.MsofbtSplitMenuColors, Version, Instance, 
 				this.Size - MSO_HEADER.ByteLength, Stream);
@@ -81,10 +79,10 @@ namespace ZalleVia.Xls.File
 		{
 			MSO_SPLITMENUCOLORS s = new MSO_SPLITMENUCOLORS();
 
-			s.TopLevelFill = (uint)134217741;
-			s.LineType = (uint)134217740;
-			s.Shadow = (uint)134217751;
-			s.ThreeD = (uint)268435703;
+			s.TopLevelFill = 134217741;
+			s.LineType = 134217740;
+			s.Shadow = 134217751;
+			s.ThreeD = 268435703;
 
 			XlsUtils.WriteMSOHeaderToByteArray((ushort)MSORecordIDs.MsofbtSplitMenuColors, Version, 
 				Instance, Size - MSO_HEADER.ByteLength, 

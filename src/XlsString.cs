@@ -80,7 +80,7 @@ namespace ZalleVia.Xls.File
 			if ( _isWideStr )
 			{
 				fixed (ushort * p = &_strLen) {
-					XlsUtils.ReadMem(ref Record, ref Offset, (ushort)sizeof(ushort), p);
+					XlsUtils.ReadMem(ref Record, ref Offset, sizeof(ushort), p);
                 }
 			}
 			else
@@ -93,7 +93,7 @@ namespace ZalleVia.Xls.File
 
 			// Read the flags from the stream 
 			fixed (byte* p = &_optionFlags) {
-				XlsUtils.ReadMem(ref Record, ref Offset, (ushort)sizeof(byte), p);
+				XlsUtils.ReadMem(ref Record, ref Offset, sizeof(byte), p);
 			}
 			
 			// This is a working copy for ReadStr, which takes both by reference, so _optionFlags
@@ -104,7 +104,7 @@ namespace ZalleVia.Xls.File
 			if ( HasRichText )
 			{
 				fixed (ushort* p = &_RTFNumber) {
-					XlsUtils.ReadMem(ref Record, ref Offset, (ushort)sizeof(ushort), p);
+					XlsUtils.ReadMem(ref Record, ref Offset, sizeof(ushort), p);
 				}
 			}
 			else
@@ -116,7 +116,7 @@ namespace ZalleVia.Xls.File
 			if ( HasFarEast )
 			{
 				fixed (ushort* p = &_farEastDataSize) {
-					XlsUtils.ReadMem(ref Record, ref Offset, (ushort)sizeof(ushort), p);
+					XlsUtils.ReadMem(ref Record, ref Offset, sizeof(ushort), p);
 				}
 			}
 			else
@@ -150,7 +150,7 @@ namespace ZalleVia.Xls.File
 				// Each formatting run takes 4 bytes, so 3 runs read 12 bytes.
 				_RTFData = new byte[_RTFNumber*4];
 				fixed (byte* p = _RTFData) {
-					XlsUtils.ReadMem(ref Record, ref Offset, (ushort)(_RTFNumber * 4), p);
+					XlsUtils.ReadMem(ref Record, ref Offset, _RTFNumber * 4, p);
                 }
 			}
 			

@@ -207,11 +207,9 @@ namespace ZalleVia.Xls.File
 		/// </summary>
 		public void AddMultiple(BiffMultiple Multiple)
 		{
-			BiffCell Cell = null;
 			while (!Multiple.EOF)
 			{
-				Cell = Multiple.Cell;
-				AddCell(Cell);
+				AddCell(Multiple.Cell);
 			}
 		}
 

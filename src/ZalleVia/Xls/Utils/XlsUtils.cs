@@ -492,7 +492,7 @@ namespace ZalleVia.Xls.Utils
             byte[] B = MSO_HEADER.GetBytes(Header);
             Array.Copy(B, 0, ByteArray, Position, B.Length);
             //Сместить позицию на требуемое количество байт
-            Position += (int)(MSO_HEADER.ByteLength);
+            Position += MSO_HEADER.ByteLength;
         }
         /// <summary>
         /// Загрузка записи из потока данных
@@ -510,7 +510,7 @@ namespace ZalleVia.Xls.Utils
             try
             {
                 // A short read means the file ends inside the record body.
-                if (Stream.Read(B, (ushort)Header.Length) != Header.Length)
+                if (Stream.Read(B, Header.Length) != Header.Length)
                 {
                     throw new Exception(LngRes.GetResourceManager().GetString("sExcelInvalid"));
                 }
