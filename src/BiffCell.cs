@@ -5,7 +5,7 @@ using ZalleVia.Xls.Utils;
 namespace ZalleVia.Xls.File
 {
 	/// <summary>
-	///	An abstract class with methods for the more speciffic biff cell records types. Each method is a proper reference to a xls record 
+	///	An abstract class with methods for the more specific biff cell records types. Each method is a proper reference to a xls record 
 	/// </summary>
 	public class BiffCell : BiffColRow
 	{
@@ -194,7 +194,7 @@ namespace ZalleVia.Xls.File
 		}
 		
 		/// <summary>
-		///	See BiffCellType yype 
+		///	See BiffCellType type 
 		/// </summary>
 		public bool IsString 
 		{
@@ -205,7 +205,7 @@ namespace ZalleVia.Xls.File
 		}
 		
 		/// <summary>
-		///	See BiffCellType yype 
+		///	See BiffCellType type 
 		/// </summary>
 		public bool IsBoolean 
 		{
@@ -215,7 +215,7 @@ namespace ZalleVia.Xls.File
 		}
 		
 		/// <summary>
-		///	See BiffCellType yype 
+		///	See BiffCellType type 
 		/// </summary>
 		public bool IsFloat 
 		{
@@ -226,7 +226,7 @@ namespace ZalleVia.Xls.File
 		}
 		
 		/// <summary>
-		///	See BiffCellType yype 
+		///	See BiffCellType type 
 		/// </summary>
 		public bool IsDateTime 
 		{

@@ -67,11 +67,9 @@ namespace ZalleVia.Xls.File
 			_sorted = false;
 			int Result = base.Add(Item);
 			Item.Destroy = new EventHandler(this.DestroyItem);
-			// Fixes for fast and bufferized save
 			this.SetMinAndMaxCells(Item);
 			if (this.Count == 1)
 				this.SetColRowNumber(Item);
-			// End of fixes
 			return Result;
 		}
 

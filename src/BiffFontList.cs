@@ -7,7 +7,7 @@ using System;
 namespace ZalleVia.Xls.File
 {
 	/// <summary>
-	/// Summary description for XlsFontList.
+	/// Summary description for BiffFontList.
 	/// </summary>
 	public class BiffFontList : BiffRecordList
 	{

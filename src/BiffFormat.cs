@@ -93,9 +93,9 @@ namespace ZalleVia.Xls.File
                             Temp = XlsUtils.WideStringToStringNoCodePage(value);
                             if (Temp.Length < Length)
                             {
-                                byte[] TemopArray = new byte[Length];
-                                Array.Copy(Temp, TemopArray, Temp.Length);
-                                Array.Copy(TemopArray, 0, Data, sizeof(BIFF_FORMAT), TemopArray.Length);
+                                byte[] TempArray = new byte[Length];
+                                Array.Copy(Temp, TempArray, Temp.Length);
+                                Array.Copy(TempArray, 0, Data, sizeof(BIFF_FORMAT), TempArray.Length);
                             }
                             else
                             {

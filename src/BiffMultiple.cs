@@ -5,7 +5,7 @@
 namespace ZalleVia.Xls.File
 {
 	/// <summary>
-	/// Summary description for MulRKRecord.
+	/// Summary description for BiffMultiple.
 	/// </summary>
 	public abstract class BiffMultiple : BiffRecord
 	{

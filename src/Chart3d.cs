@@ -1,7 +1,7 @@
 namespace ZalleVia.Xls.File
 {
 	/// <summary>
-	///	Chart3d overrides BiffRecord with speciffic chart methods 
+	///	Chart3d overrides BiffRecord with specific chart methods 
 	/// </summary>
 	public class Chart3d : BiffRecord
 	{ 

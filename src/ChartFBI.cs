@@ -1,7 +1,7 @@
 namespace ZalleVia.Xls.File
 {
 	/// <summary>
-	///	ChartFBI overrides BiffRecord with speciffic chart methods 
+	///	ChartFBI overrides BiffRecord with specific chart methods 
 	/// </summary>
 	public class ChartFBI : BiffRecord
 	{

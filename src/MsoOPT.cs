@@ -141,14 +141,14 @@ namespace ZalleVia.Xls.File
 		{
 			get
 			{
-				int strsize=sizeof(MSO_HEADER);
-				uint strsize2=0;
+				int size=sizeof(MSO_HEADER);
+				uint strSize=0;
 				foreach ( MsoOPTData data in _values )
-					strsize += sizeof ( MSO_OPT );
+					size += sizeof ( MSO_OPT );
 				foreach ( MsoOPTData data in _values )
 					if ((data.Options& 0x8000) !=0)
-						strsize2 += data.Value;
-				return  strsize + (int) strsize2;
+						strSize += data.Value;
+				return  size + (int) strSize;
 			}
 		}
 

@@ -18,14 +18,14 @@ namespace ZalleVia.Xls.File
 	{
 		private BiffRecordList _recordList;
 
-		#region Contructors
+		#region Constructors
 
 		public XlsChartSheet(XlsWorkbook Workbook): base(Workbook)
 		{
 			_recordList = new BiffRecordList(Workbook);
 		}
 
-		#endregion Contructors
+		#endregion Constructors
 
 		/// <summary>
 		/// Reads the records that follow the chart's BOF up to and including its EOF.

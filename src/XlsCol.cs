@@ -13,7 +13,7 @@ using ZalleVia.Xls.Common;
 namespace ZalleVia.Xls.File
 {
 	/// <summary>
-	/// Summary description for XlsColumn.
+	/// Summary description for XlsCol.
 	/// </summary>
 	public class XlsCol: BiffCellList
 	{
@@ -24,13 +24,13 @@ namespace ZalleVia.Xls.File
 		private int _minRow = -1;
 		private int _maxRow = -1;
 
-		#region Contructors
+		#region Constructors
 
 		public XlsCol(XlsWorkbook Workbook): base(Workbook){}
 
 		#endregion Constructors
 		
-		#region Private properties
+		#region Protected methods
 
 		protected override void SetMinAndMaxCells(BiffCell Item)
 		{
@@ -45,7 +45,7 @@ namespace ZalleVia.Xls.File
 		{
 			_colNumber = Item.Col;
 		}
-		#endregion Private properties
+		#endregion Protected methods
 
 		#region Public properties
 

@@ -17,7 +17,7 @@ using ZalleVia.QExport.Localization;
 namespace ZalleVia.Xls.File
 {
 	/// <summary>
-	/// Summary description for XlsGlobalStrings.
+	/// Summary description for XlsGlobals.
 	/// </summary>
 	public class XlsGlobals : XlsSection
 	{

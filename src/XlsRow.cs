@@ -107,7 +107,7 @@ namespace ZalleVia.Xls.File
             //Создать область бинарного поиска
             int L = 0;
             int R = Count - 1;
-            int Index_ = 0;
+            int Comparison = 0;
             // A binary search that, on a match, keeps searching to the left, so it ends at the
             // first cell with that column.
             while (L <= R)
@@ -117,24 +117,24 @@ namespace ZalleVia.Xls.File
                 //Сравнить нужное значение со значением, откинуть область поиска неподходящего полупространства
                 if (this[I].Col < Col)
                 {
-                    Index_ = -1;
+                    Comparison = -1;
                 }
                 else if (this[I].Col > Col)
                 {
-                    Index_ = 1;
+                    Comparison = 1;
                 }
                 else
                 {
-                    Index_ =  0;
+                    Comparison = 0;
                 }
-                if (Index_ < 0)
+                if (Comparison < 0)
                 {
                     L = I + 1;
                 }
                 else
                 {
                     R = I - 1;
-                    if (Index_ == 0)
+                    if (Comparison == 0)
                     {
                         Result = true;
                         L = I;

@@ -11,7 +11,7 @@ using ZalleVia.Xls.Utils;
 namespace ZalleVia.Xls.File
 {
 	/// <summary>
-	/// Summary description for XlsSharedStrings.
+	/// Summary description for XlsSstIndex.
 	/// </summary>
 	public class XlsSstIndex: IEnumerable
 	{

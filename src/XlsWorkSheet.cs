@@ -49,7 +49,6 @@ namespace ZalleVia.Xls.File
 		/// </summary>
 		private int _defColWidth = 8;
 		private int _defRowHeight = 255;
-		private int _index = -1;
 
 		#endregion
 

@@ -29,7 +29,7 @@ namespace ZalleVia.Xls.File
 
 		#endregion Private variables
 
-		#region Contructors
+		#region Constructors
 
 		public XlsWorkbook(XlsFile ExcelFile)
 		{
