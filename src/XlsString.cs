@@ -150,7 +150,7 @@ namespace ZalleVia.Xls.File
 				// Each formatting run takes 4 bytes, so 3 runs read 12 bytes.
 				_RTFData = new byte[_RTFNumber*4];
 				fixed (byte* p = _RTFData) {
-					XlsUtils.ReadMem(ref Record, ref Offset, _RTFNumber * 4, p);
+					XlsUtils.ReadMem(ref Record, ref Offset, (ushort)(_RTFNumber * 4), p);
                 }
 			}
 			
